@@ -1,0 +1,5 @@
+namespace NorteVel
+{
+    public delegate void DataGridViewValueChangedHandler();
+    public delegate void DataVisibleChangedHandler();
+}

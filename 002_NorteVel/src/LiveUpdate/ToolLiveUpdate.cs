@@ -22,7 +22,7 @@ namespace LiveUpdate
         {
             get
             {
-                return "https://downloads.example/release/CDCA/AP/";
+                return Multichannel_ECG.Properties.Settings.Default.LiveUpdateBaseDirectoryUrl;
             }
         }
 

@@ -137,7 +137,7 @@ namespace LordeLio
         {
             get
             {
-                return "https://service.example/";
+                return Multichannel_ECG.MivoZa.ServerSettings.Default.ServerURL;
             }
         }
     }

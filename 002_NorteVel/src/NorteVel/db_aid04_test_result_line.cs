@@ -43,7 +43,7 @@ namespace NorteVel
             System.Text.StringBuilder SB = new System.Text.StringBuilder();
             Boolean if_added_col = false;
             SB.Append(" update aid04_test_result_line  set ");
-            if (aid != NorteVel.general.peltaLio_SystemVariable_null_string())
+            if (aid != NorteVel.general.eJetMicro_SystemVariable_null_string())
             {
                 if (if_added_col == false)
                 {
@@ -58,7 +58,7 @@ namespace NorteVel
                     SB.Append(",aid=" + sql_number(aid) + " ");
                 }
             }
-            if (noise_name != NorteVel.general.peltaLio_SystemVariable_null_string())
+            if (noise_name != NorteVel.general.eJetMicro_SystemVariable_null_string())
             {
                 if (if_added_col == false)
                 {
@@ -70,7 +70,7 @@ namespace NorteVel
                     SB.Append(",noise_name='" + noise_name.Replace("'", "''") + "'");
                 }
             }
-            if (PD_ms_input != NorteVel.general.peltaLio_SystemVariable_null_string())
+            if (PD_ms_input != NorteVel.general.eJetMicro_SystemVariable_null_string())
             {
                 if (if_added_col == false)
                 {
@@ -82,7 +82,7 @@ namespace NorteVel
                     SB.Append(",PD_ms_input='" + PD_ms_input.Replace("'", "''") + "'");
                 }
             }
-            if (QRSD_ms_input != NorteVel.general.peltaLio_SystemVariable_null_string())
+            if (QRSD_ms_input != NorteVel.general.eJetMicro_SystemVariable_null_string())
             {
                 if (if_added_col == false)
                 {
@@ -94,7 +94,7 @@ namespace NorteVel
                     SB.Append(",QRSD_ms_input='" + QRSD_ms_input.Replace("'", "''") + "'");
                 }
             }
-            if (QT_ms_input != NorteVel.general.peltaLio_SystemVariable_null_string())
+            if (QT_ms_input != NorteVel.general.eJetMicro_SystemVariable_null_string())
             {
                 if (if_added_col == false)
                 {
@@ -106,7 +106,7 @@ namespace NorteVel
                     SB.Append(",QT_ms_input='" + QT_ms_input.Replace("'", "''") + "'");
                 }
             }
-            if (sequence != NorteVel.general.peltaLio_SystemVariable_null_string())
+            if (sequence != NorteVel.general.eJetMicro_SystemVariable_null_string())
             {
                 if (if_added_col == false)
                 {

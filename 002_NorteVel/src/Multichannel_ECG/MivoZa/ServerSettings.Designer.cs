@@ -49,5 +49,14 @@ namespace Multichannel_ECG.MivoZa {
                 this["ServerLoginSavePassword"] = value;
             }
         }
+
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://service.example/")]
+        public string ServerURL {
+            get {
+                return ((string)(this["ServerURL"]));
+            }
+        }
     }
 }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace MECG
+namespace NorteVel
 {
     public class eJet_form_helpbrowser : Form
     {

@@ -13,8 +13,9 @@ namespace evteRio
         {
             // These fields are static, so the values set here apply to every request in the
             // application, not only to this page.
-            DBfunc.connectionString = "Data Source=203.0.113.10;Initial Catalog=Labor2010;User ID=sa;Password=<password>;";
-            DBfunc.DBType = "MSSQL";
+            // Web.config's appSettings choose the database; the values below are the defaults.
+            DBfunc.connectionString = System.Configuration.ConfigurationManager.AppSettings["connectionString"] ?? "Data Source=203.0.113.10;Initial Catalog=Labor2010;User ID=sa;Password=<password>;";
+            DBfunc.DBType = System.Configuration.ConfigurationManager.AppSettings["DBType"] ?? "MSSQL";
 
             string strSQL;
             strSQL = "select * from member";

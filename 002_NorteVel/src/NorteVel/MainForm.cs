@@ -543,7 +543,7 @@ namespace NorteVel
 				}
 				// The saved test aid is applied after the standard, because setting the standard
 				// rebuilds the test list.
-				comboTest.SelectedValue = DBfunc.DBNull_str(dv_setDocument[0]["current_selected_testing_master_aid"], "");
+				comboTest.SelectedValue = Convert.ToInt32(DBfunc.DBNull_str(dv_setDocument[0]["current_selected_testing_master_aid"], "0"));
 				if (comboTest.SelectedValue == null)
 				{
 					comboTest.SelectedIndex = 0;

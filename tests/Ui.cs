@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs test code on one UI thread with a message loop, answers the message boxes that the program
+/// shows (recording their text), and resets the CDCA database.
+/// </summary>
+static class Ui
+{
+    static Control invoker;
+    public static readonly List<string> Messages = new List<string>();
+    /// <summary>The answer given to the next message boxes that offer it (Yes/No/OK...).</summary>
+    public static DialogResult Answer = DialogResult.Yes;
+
+    static void Start()
+    {
+        var ready = new ManualResetEvent(false);
+        var thread = new Thread(() =>
+        {
+            invoker = new Control();
+            invoker.CreateControl();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) => CloseMessageBoxes();
+            timer.Start();
+            ready.Set();
+            Application.Run();
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.IsBackground = true;
+        thread.Start();
+        ready.WaitOne();
+    }
+
+    public static void Run(Action action)
+    {
+        lock (Messages)
+            if (invoker == null)
+                Start();
+        Exception error = null;
+        invoker.Invoke((MethodInvoker)(() => { try { action(); } catch (Exception e) { error = e; } }));
+        if (error != null)
+            throw new Exception(error.Message, error);
+    }
+
+    public static T Run<T>(Func<T> func)
+    {
+        T result = default(T);
+        Run(() => { result = func(); });
+        return result;
+    }
+
+    /// <summary>Lets the UI thread work for a while (timers, background threads invoking it).</summary>
+    public static void Wait(int milliseconds)
+    {
+        Thread.Sleep(milliseconds);
+        Run(() => Application.DoEvents());
+    }
+
+    static void CloseMessageBoxes()
+    {
+        foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+        {
+            if (form.GetType().Name != "MessageBoxForm")
+                continue;
+            FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            Messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
+            form.DialogResult = Answer;
+        }
+    }
+
+    static IEnumerable<Form> Cast(this FormCollection forms)
+    {
+        foreach (Form f in forms) yield return f;
+    }
+
+    /// <summary>The checkout's root folder (the one with CDCA.slnx).</summary>
+    public static string Root
+    {
+        get
+        {
+            string dir = Path.GetDirectoryName(typeof(Ui).Assembly.Location);
+            while (!File.Exists(Path.Combine(dir, "CDCA.slnx")))
+                dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+    }
+
+    /// <summary>Gives the CDCA database its seed rows again (stubs/cdca-db.sh's cdca_db_reset).</summary>
+    public static void ResetDatabase()
+    {
+        var info = new ProcessStartInfo("bash", "-c \". stubs/cdca-db.sh >/dev/null && cdca_db_reset\"")
+        {
+            WorkingDirectory = Root,
+            UseShellExecute = false,
+        };
+        using (var p = Process.Start(info))
+        {
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+        }
+    }
+}

@@ -19,6 +19,8 @@ static class Ui
     public static readonly List<string> Messages = new List<string>();
     /// <summary>The answer given to the next message boxes that offer it (Yes/No/OK...).</summary>
     public static DialogResult Answer = DialogResult.Yes;
+    /// <summary>Called with every other modal window that is open (the program's own dialogs).</summary>
+    public static Action<Form> Dialog;
 
     static void Start()
     {
@@ -45,7 +47,12 @@ static class Ui
             if (invoker == null)
                 Start();
         Exception error = null;
-        invoker.Invoke((MethodInvoker)(() => { try { action(); } catch (Exception e) { error = e; } }));
+        invoker.Invoke((MethodInvoker)(() =>
+        {
+            try { action(); } catch (Exception e) { error = e; }
+            // The keep-alive timer's sign-in would open in the middle of other tests.
+            (typeof(NorteVel.MainForm).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) as NorteVel.MainForm)?.EnableServerKeepAlive(false);
+        }));
         if (error != null)
             throw new Exception(error.Message, error);
     }
@@ -69,7 +76,11 @@ static class Ui
         foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
         {
             if (form.GetType().Name != "MessageBoxForm")
+            {
+                if (form.Modal && Dialog != null)
+                    Dialog(form);
                 continue;
+            }
             FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             Messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
             form.DialogResult = Answer;
@@ -79,6 +90,19 @@ static class Ui
     static IEnumerable<Form> Cast(this FormCollection forms)
     {
         foreach (Form f in forms) yield return f;
+    }
+
+    /// <summary>A private field of the program's object, or a static one when obj is a Type.</summary>
+    public static object Field(object obj, string name)
+    {
+        Type type = obj as Type ?? obj.GetType();
+        return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(obj is Type ? null : obj);
+    }
+
+    /// <summary>Calls a private method of the program's object.</summary>
+    public static object Call(object obj, string name, params object[] args)
+    {
+        return obj.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(obj, args);
     }
 
     /// <summary>The checkout's root folder (the one with CDCA.slnx).</summary>

@@ -595,7 +595,7 @@ namespace NorteVel
         {
             get
             {
-                var startIdx = CTS_CSE_HoldingCurrentSelectedValue.test01_TableName == "aid01_test" ? 5 : 7;
+                var startIdx = 0;
                 var endIdx = startIdx + (CTS_CSE_HoldingCurrentSelectedValue.test01_TableName == "aid01_test" ? 12 : 11);
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
@@ -2893,7 +2893,7 @@ namespace NorteVel
                         {
                             case ("aid01_test"):
                                 string amplitude_code = DBfunc.DBNull_str(sample_dv[i]["amplitude_code"], "");
-                                int Lead = k - 4;
+                                int Lead = k + 1;
                                 if ((this.chk_warning_color.Checked == true) && (Lead <= 12) && (Lead >= 1))
                                 {
                                     bool if_normal = check_if_value_normal(wave_code, amplitude_code, Lead, v);
@@ -2906,7 +2906,7 @@ namespace NorteVel
                                 break;
 
                             case ("aid01_test_transformation"):
-                                int src_lead = k - 6;
+                                int src_lead = k + 1;
                                 string src_amplitude_code = "";
                                 if (src_lead == 1) { src_amplitude_code = "P1_amplitude"; }
                                 if (src_lead == 2) { src_amplitude_code = "P2_amplitude"; }
@@ -2955,17 +2955,24 @@ namespace NorteVel
                     "ST60_amplitude",
                     "ST80_amplitude",
                     "T_amplitude" };
-                for (int i = 0; i < dv.Count; i += 12)
+                var dropFlgs = new System.Collections.Generic.Dictionary<string, bool>();
+                for (int i = 0; i < dv.Count; i++)
                 {
+                    if (IsExcluded && IsExcludedColIdx(Convert.ToInt32(dv[i]["lead_code"].ToString().Substring(4, 2)) - 1))
+                    {
+                        continue;
+                    }
                     foreach (var name in columnNames)
                     {
+                        var key = dv[i]["wave_code"] + " " + dv[i]["record_line"] + " " + name;
                         var dropFlg = string.IsNullOrEmpty((string)dv[i][name]);
-                        for (int j = 0; j < 12; j++)
+                        if (!dropFlgs.ContainsKey(key))
                         {
-                            if (string.IsNullOrEmpty((string)dv[i + j][name]) != dropFlg)
-                            {
-                                return false;
-                            }
+                            dropFlgs[key] = dropFlg;
+                        }
+                        if (dropFlgs[key] != dropFlg)
+                        {
+                            return false;
                         }
                     }
                 }

@@ -632,6 +632,8 @@ namespace NorteVel
                         {
                             query_line = " select * from aid01_test_result_master_line  where amplitude_code='" + amplitude_name + "'  and wave_code <> 'CAL50000'  and record_line>0 ";
                         }
+                        if (MainForm.Instance.IsExcluded)
+                            query_line = query_line + " and (lead_code < 3 or lead_code > 6)";
                     }
 
                     DataView dv_line = DBfunc.db_getDV(query_line);
@@ -802,7 +804,7 @@ namespace NorteVel
             int assign_num = ((MainForm.Instance.IsExcluded)?134:202);
             if (CTS_CSE_HoldingCurrentSelectedValue.aid01_test_Analog_Report_Type == "individual")
             {
-                assign_num = 612;
+                assign_num = ((MainForm.Instance.IsExcluded)?408:612);
             }
 
             if (!CTS_CSE_HoldingCurrentSelectedValue.NeedTestCAL50000)
@@ -842,9 +844,9 @@ namespace NorteVel
                 {
                     if (MainForm.Instance.IsExcluded)
                     {
-                        // With excluded leads the success threshold is 126, while the pass-rate
-                        // denominator is 134.
-                        if (SCnt >= 126) return "S";
+                        // With excluded leads the success threshold is 134, the pass-rate
+                        // denominator.
+                        if (SCnt >= 134) return "S";
                     }
                     else
                     {
@@ -860,7 +862,7 @@ namespace NorteVel
                 }
                 else
                 {
-                    if (SCnt >= 612) return "S";
+                    if (SCnt >= ((MainForm.Instance.IsExcluded)?408:612)) return "S";
                 }
             }
             return "N";

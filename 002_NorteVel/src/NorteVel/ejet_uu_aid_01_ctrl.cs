@@ -3162,8 +3162,12 @@ namespace NorteVel
                 for (int j = 0; j < amplitude_code_dv.Count; j++)
                 {
                     String amplitude_code = DBfunc.DBNull_str(amplitude_code_dv[j]["amplitude_code"], "");
-                    mystF.Append(aid01_test_report.get_html_master_line_report(amplitude_code, "", "", true, userDate));
-                    mystF.Append("<br/><br/><br/>");
+                    bool every_record = CTS_CSE_HoldingCurrentSelectedValue.aid01_test_Analog_Report_Type == "individual2";
+                    for (int every = (every_record ? 1 : 0); every <= (every_record ? 5 : 0); every++)
+                    {
+                        mystF.Append(aid01_test_report.get_html_master_line_report(amplitude_code, "", every.ToString(), true, userDate));
+                        mystF.Append("<br/><br/><br/>");
+                    }
                 }
                 mystF.Append("</body></html>\r\n");
 

@@ -13,6 +13,15 @@ public class StartTests
         typeof(MainForm).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
+    /// <summary>Closes the main window that other tests left open (its report server too) and forgets it.</summary>
+    static void CloseMainForm()
+    {
+        var open = typeof(MainForm).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) as MainForm;
+        if (open != null && !open.IsDisposed)
+            Ui.Run(() => open.Close());
+        ForgetMainForm();
+    }
+
     static ComboBox TestCombo { get { return (ComboBox)Ui.Field(MainForm.Instance, "comboTest"); } }
 
     /// <summary>
@@ -21,6 +30,7 @@ public class StartTests
     /// </summary>
     static string StartAndClose(Action<Form> onSignIn, Action<MainForm> onMain)
     {
+        CloseMainForm();
         string title = null;
         Exception error = null;
         var thread = new System.Threading.Thread(() =>
@@ -85,6 +95,7 @@ public class StartTests
     public void TheChosenTestIsShownAgainAtTheNextStart()
     {
         Ui.ResetDatabase();
+        CloseMainForm();
         Program.IsRunDemo = false;
         Ui.Run(() => { MainForm.Instance.Show(); TestCombo.SelectedValue = 3; MainForm.Instance.Close(); });
         ForgetMainForm();

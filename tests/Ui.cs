@@ -33,7 +33,9 @@ static class Ui
             timer.Tick += (s, e) => CloseMessageBoxes();
             timer.Start();
             ready.Set();
-            Application.Run();
+            // A window closing at the end of the program's own loop can end this loop too: start it again.
+            while (true)
+                Application.Run();
         });
         thread.SetApartmentState(ApartmentState.STA);
         thread.IsBackground = true;

@@ -7,6 +7,8 @@ using Xunit;
 [Collection("DBfunc")]
 public class DBfuncMySqlTests : IDisposable
 {
+    readonly string type = DBfunc.DBType, connection = DBfunc.connectionString;
+
     public DBfuncMySqlTests()
     {
         DBfunc.DBType = "MYSQL";
@@ -16,7 +18,13 @@ public class DBfuncMySqlTests : IDisposable
         Assert.Equal("", DBfunc.DB_doCommand("CREATE TABLE evterio_test (id INT AUTO_INCREMENT PRIMARY KEY, name VARCHAR(50)) ENGINE=InnoDB"));
     }
 
-    public void Dispose() => DBfunc.DB_doCommand("DROP TABLE evterio_test");
+    public void Dispose()
+    {
+        DBfunc.DB_doCommand("DROP TABLE evterio_test");
+        // The desktop program's tests share DBfunc's static settings.
+        DBfunc.DBType = type;
+        DBfunc.connectionString = connection;
+    }
 
     [Fact]
     public void GetDVReturnsRowsAndEmptyViewOnError()

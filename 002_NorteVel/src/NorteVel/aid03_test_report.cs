@@ -663,6 +663,7 @@ namespace NorteVel
                 if (general.IsNumeric(DBfunc.DBNull_str(dv[ii]["PD_ms_input"], "")) == false)
                 {
                     style_str = "#EEEEEE";
+                    check_if_value_normal(CSE_code, 1, 0);
                     
                     if (if_removed == "1") { style_str = "yellow"; }
                     
@@ -671,8 +672,8 @@ namespace NorteVel
 
                     html_rf.Append("<tr><td style='border:0px;background-color:" + style_str + ";font-size:9px;vertical-align: text-top;'>");
                     // The standard, the allowed gap and the signed difference come from the static
-                    // fields. No check runs in this branch, so the values are those left by the
-                    // previous call.
+                    // fields, which the check call above has set for this record and interval. The
+                    // difference stays blank because nothing was entered.
                     html_rf.Append("[" + StandardValueSet.ToString() + "<br/>\n±" + allow_difference_show.ToString() + "]");
                     html_rf.Append("</td><td rowspan='1' style='width:60%;border:0px;background-color:" + style_str + ";font-size:10px;font-weight: bold;vertical-align:text-bottom;'>");
                     html_rf.Append("N/A");
@@ -680,7 +681,7 @@ namespace NorteVel
 
 
                     html_rf.Append("<tr><td style='border:0px;background-color:" + style_str + ";font-size:9px;vertical-align:text-bottom;'>");
-                    html_rf.Append(ResultDifferenceSet);
+                    html_rf.Append("&nbsp;");
                     html_rf.Append("</td><td style='width:60%;border:0px;background-color:" + style_str + ";font-size:10px;font-weight: bold;'>" + "&nbsp;" + "</td></tr>");
                     html_rf.Append("</table>");
 
@@ -758,6 +759,7 @@ namespace NorteVel
                 if (general.IsNumeric(DBfunc.DBNull_str(dv[ii]["PRI_ms_input"], "")) == false)
                 {
                     style_str = "#EEEEEE";
+                    check_if_value_normal(CSE_code, 2, 0);
                     
                     if (if_removed == "1") { style_str = "yellow"; }
                     
@@ -772,7 +774,7 @@ namespace NorteVel
 
 
                     html_rf.Append("<tr><td style='border:0px;background-color:" + style_str + ";font-size:9px;vertical-align:text-bottom;'>");
-                    html_rf.Append(ResultDifferenceSet);
+                    html_rf.Append("&nbsp;");
                     html_rf.Append("</td><td style='width:60%;border:0px;background-color:" + style_str + ";font-size:10px;font-weight: bold;'>" + "&nbsp;" + "</td></tr>");
                     html_rf.Append("</table>");
                     html_rf.Append("</td>");
@@ -845,6 +847,7 @@ namespace NorteVel
                 if (general.IsNumeric(DBfunc.DBNull_str(dv[ii]["QRSD_ms_input"], "")) == false)
                 {
                     style_str = "#EEEEEE";
+                    check_if_value_normal(CSE_code, 3, 0);
                     
                     if (if_removed == "1") { style_str = "yellow"; }
                     
@@ -859,7 +862,7 @@ namespace NorteVel
 
 
                     html_rf.Append("<tr><td style='border:0px;background-color:" + style_str + ";font-size:9px;vertical-align:text-bottom;'>");
-                    html_rf.Append(ResultDifferenceSet);
+                    html_rf.Append("&nbsp;");
                     html_rf.Append("</td><td style='width:60%;border:0px;background-color:" + style_str + "; font-size:10px;font-weight: bold;'>" + "&nbsp;" + "</td></tr>");
                     html_rf.Append("</table>");
                     html_rf.Append("</td>");
@@ -932,6 +935,7 @@ namespace NorteVel
                 if (general.IsNumeric(DBfunc.DBNull_str(dv[ii]["QT_ms_input"], "")) == false)
                 {
                     style_str = "#EEEEEE";
+                    check_if_value_normal(CSE_code, 4, 0);
                     if (if_removed == "1") { style_str = "yellow"; }
                     html_rf.Append("<td align='left' style='background-color:" + style_str + ";'>");
                     html_rf.Append("<table style='border:0px;'>");
@@ -944,7 +948,7 @@ namespace NorteVel
 
 
                     html_rf.Append("<tr><td style='border:0px;background-color:" + style_str + ";font-size:9px;vertical-align:text-bottom;'>");
-                    html_rf.Append(ResultDifferenceSet);
+                    html_rf.Append("&nbsp;");
                     html_rf.Append("</td><td style='width:60%;border:0px;background-color:" + style_str + ";font-size:10px;font-weight: bold;'>" + "&nbsp;" + "</td></tr>");
                     html_rf.Append("</table>");
                     html_rf.Append("</td>");

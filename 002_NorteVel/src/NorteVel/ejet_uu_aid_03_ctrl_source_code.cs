@@ -51,8 +51,8 @@ namespace NorteVel
         }
 
         /// <summary>
-        /// The grid counts as non-empty when some cell in columns 3 to 6 holds text other than
-        /// whitespace. A grid with no rows counts as empty.
+        /// The grid counts as non-empty when some cell in the input columns 0 to 3 (PD, PRI,
+        /// QRSD, QT) holds text other than whitespace. A grid with no rows counts as empty.
         /// </summary>
         public bool IsDataEmpty
         {
@@ -60,7 +60,7 @@ namespace NorteVel
             {
                 for (int row = 0; row < dataGridView1.Rows.Count; row++)
                 {
-                    for (int i = 3; i < 7; i++)
+                    for (int i = 0; i < 4; i++)
                     {
                         if (dataGridView1.Rows[row].Cells[i].Value != null && !string.IsNullOrEmpty(dataGridView1.Rows[row].Cells[i].Value.ToString().Trim()))
                         {
@@ -364,11 +364,11 @@ namespace NorteVel
                         dataGridView1.Rows[i].Cells[j].Style.BackColor = Color.GhostWhite;
                         string pass_CSE_code = DBfunc.DBNull_str(tmp_dv_master_line1[i]["CSE_code"], "");
 
-                        // The type is the column index minus 2, so only columns 3 to 6 are checked
-                        // against the standard: column 3 as PD, 4 as PRI, 5 as QRSD and 6 as QT.
+                        // The type is the column index plus 1, so only columns 0 to 3 are checked
+                        // against the standard: column 0 as PD, 1 as PRI, 2 as QRSD and 3 as QT.
                         // Reordering the grid columns changes which standard each column is held
                         // to.
-                        int pass_ms_type = j - 2;
+                        int pass_ms_type = j + 1;
                         decimal pass_value = Convert.ToDecimal(dataGridView1.Rows[i].Cells[j].Value.ToString());
                         if (chk_warning_color.Checked && pass_ms_type <= 4 && pass_ms_type >= 1 && (!check_if_value_normal(pass_CSE_code, pass_ms_type, pass_value)))
                         {

@@ -103,7 +103,7 @@ namespace NorteVel
                     avg_QRSD_ms_input_str = avg_QRSD_ms_input.ToString();
                 }
 
-                if (count_QT_ms_input > 0)
+                if (count_QT_ms_input == 5)
                 {
                     avg_QT_ms_input = avg_QT_ms_input / count_QT_ms_input;
                     avg_QT_ms_input_str = avg_QT_ms_input.ToString();

@@ -464,12 +464,12 @@ namespace NorteVel {
             }
         }
         /// <summary>
-        /// With no rows, true.
+        /// Reads the input columns 0 to 2 (PD, QRSD, QT). With no rows, true.
         /// </summary>
         public bool IsDataEmpty {
             get {
                 for (int rowIdx = 0; rowIdx < this.dataGridView1.Rows.Count; rowIdx++) {
-                    for (int cellIdx = 5; cellIdx < 8; cellIdx++) {
+                    for (int cellIdx = 0; cellIdx < 3; cellIdx++) {
                         if (this.dataGridView1.Rows[rowIdx].Cells[cellIdx].Value != null && !string.IsNullOrEmpty(this.dataGridView1.Rows[rowIdx].Cells[cellIdx].Value.ToString().Trim())) {
                             return false;
                         }
@@ -498,10 +498,6 @@ namespace NorteVel {
                 tmp_noise_code = this.comb_noise_code.SelectedValue.ToString();
             }
             string tmp_D_A = "Digital";
-            string tmp_record_line = "";
-            if (this.comboRecordLine.SelectedValue != null) {
-                tmp_record_line = this.comboRecordLine.SelectedValue.ToString();
-            }
             string noise_selected = "N2";
             if (this.chk_Noise50.Checked == true) {
                 noise_selected = "N2";
@@ -509,9 +505,10 @@ namespace NorteVel {
             if (this.chk_Noise60.Checked == true) {
                 noise_selected = "N1";
             }
-            // Step one always runs with "Digital" whatever the radio buttons say. The radio choice
-            // is read only afterwards, to decide whether step two runs.
-            if (aid04_test_report.process_step01(db_aid04_test.test_search(tmp_CSE_code, tmp_noise_code, tmp_D_A, tmp_record_line, noise_selected)) != "") {
+            // Step one always runs with "Digital" (record line 0) whatever the radio buttons say,
+            // so the Analog record line choice is not applied to it. The radio choice is read only
+            // afterwards, to decide whether step two runs.
+            if (aid04_test_report.process_step01(db_aid04_test.test_search(tmp_CSE_code, tmp_noise_code, tmp_D_A, "", noise_selected)) != "") {
                 MessageBox.Show("error=4837822!");
                 return;
             }

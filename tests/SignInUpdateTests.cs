@@ -92,7 +92,7 @@ public class SignInUpdateTests : IDisposable
             Program.IsRunDemo = true;
             return MainForm.Instance.Visible;
         });
-        typeof(MainForm).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        StartTests.ForgetMainForm();
         Assert.Equal(new[] { "ServerLoginForm" }, shown);
         Assert.False(visible);
     }

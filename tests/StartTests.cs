@@ -8,9 +8,11 @@ public class StartTests
 {
     static MethodInfo Main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
 
-    static void ForgetMainForm()
+    /// <summary>Forgets the closed main window; the next one starts as a new start of the program would.</summary>
+    internal static void ForgetMainForm()
     {
         typeof(MainForm).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        CTS_CSE_HoldingCurrentSelectedValue.webServiceGlobalSecurityCode = "ALLOW_IN";
     }
 
     /// <summary>Closes the main window that other tests left open (its report server too) and forgets it.</summary>
@@ -24,45 +26,32 @@ public class StartTests
 
     static ComboBox TestCombo { get { return (ComboBox)Ui.Field(MainForm.Instance, "comboTest"); } }
 
-    /// <summary>
-    /// Runs the program's own start (the sign-in window, then MainForm.Instance until it closes) on a
-    /// thread of its own, since the end of its message loop ends the thread's loops.
-    /// </summary>
+    /// <summary>Runs the program's own start: the sign-in window, then MainForm.Instance until it closes.</summary>
     static string StartAndClose(Action<Form> onSignIn, Action<MainForm> onMain)
     {
         CloseMainForm();
         string title = null;
-        Exception error = null;
-        var thread = new System.Threading.Thread(() =>
+        Ui.Run(() =>
         {
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            var close = new Timer { Interval = 200 };
+            close.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
-                {
-                    if (f is MivoZa.ServerLoginForm && f.Visible)
-                        onSignIn(f);
-                    else if (f is MainForm && f.Visible)
+                    if (f is MainForm && f.Visible)
                     {
-                        timer.Stop();
+                        close.Stop();
                         title = f.Text;
                         onMain((MainForm)f);
                         f.Close();
+                        return;
                     }
-                    else
-                        continue;
-                    return;
-                }
             };
-            timer.Start();
-            try { Main.Invoke(null, null); } catch (Exception e) { error = e; }
-            timer.Stop();
+            close.Start();
+            Ui.Dialog = form => { if (form is MivoZa.ServerLoginForm) onSignIn(form); };
+            try { Main.Invoke(null, null); }
+            finally { Ui.Dialog = null; close.Stop(); }
         });
-        thread.SetApartmentState(System.Threading.ApartmentState.STA);
-        thread.Start();
-        Assert.True(thread.Join(60000));
         ForgetMainForm();
-        if (error != null) throw error;
         return title;
     }
 

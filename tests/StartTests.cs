@@ -26,32 +26,45 @@ public class StartTests
 
     static ComboBox TestCombo { get { return (ComboBox)Ui.Field(MainForm.Instance, "comboTest"); } }
 
-    /// <summary>Runs the program's own start: the sign-in window, then MainForm.Instance until it closes.</summary>
+    /// <summary>
+    /// Runs the program's own start (the sign-in window, then MainForm.Instance until it closes) on a
+    /// thread of its own, since the end of its message loop ends the thread's loops.
+    /// </summary>
     static string StartAndClose(Action<Form> onSignIn, Action<MainForm> onMain)
     {
         CloseMainForm();
         string title = null;
-        Ui.Run(() =>
+        Exception error = null;
+        var thread = new System.Threading.Thread(() =>
         {
-            var close = new Timer { Interval = 200 };
-            close.Tick += (s, e) =>
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f is MainForm && f.Visible)
+                {
+                    if (f is MivoZa.ServerLoginForm && f.Visible)
+                        onSignIn(f);
+                    else if (f is MainForm && f.Visible)
                     {
-                        close.Stop();
+                        timer.Stop();
                         title = f.Text;
                         onMain((MainForm)f);
                         f.Close();
-                        return;
                     }
+                    else
+                        continue;
+                    return;
+                }
             };
-            close.Start();
-            Ui.Dialog = form => { if (form is MivoZa.ServerLoginForm) onSignIn(form); };
-            try { Main.Invoke(null, null); }
-            finally { Ui.Dialog = null; close.Stop(); }
+            timer.Start();
+            try { Main.Invoke(null, null); } catch (Exception e) { error = e; }
+            timer.Stop();
         });
+        thread.SetApartmentState(System.Threading.ApartmentState.STA);
+        thread.Start();
+        Assert.True(thread.Join(60000));
         ForgetMainForm();
+        if (error != null) throw error;
         return title;
     }
 

@@ -878,8 +878,8 @@ namespace NorteVel
         }
 
         /// <summary>
-        /// True only when every input cell of both grids is blank. Part one inputs are columns 3 to
-        /// 6.
+        /// True only when every input cell of both grids is blank. Part one inputs are columns 0 to
+        /// 3.
         /// </summary>
         public bool IsDataEmpty
         {
@@ -888,7 +888,7 @@ namespace NorteVel
                 #region "Part 1"
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
-                    for (int j = 3; j < 7; j++)
+                    for (int j = 0; j < 4; j++)
                     {
                         if (!string.IsNullOrEmpty(dataGridView1.Rows[i].Cells[j].Value.ToString().Trim()))
                             return false;
@@ -897,10 +897,10 @@ namespace NorteVel
                 #endregion
 
                 #region "Part 2"
-                // In the normal layout there are 12 lead columns starting at 5, so j runs 5 to 16.
-                // In the transformed layout there are 3 duration columns starting at 15, so j runs
-                // 15 to 17. These ranges must match the offsets in RunDataBindingCompleteEvent2.
-                int startIdx = CTS_CSE_HoldingCurrentSelectedValue.test02_TableName == "aid02_test_PartTwo" ? 5 : 15;
+                // In the normal layout there are 12 lead columns starting at 0, so j runs 0 to 11.
+                // In the transformed layout there are 3 duration columns starting at 0, so j runs
+                // 0 to 2. These ranges must match the offsets in RunDataBindingCompleteEvent2.
+                int startIdx = 0;
                 int endIdx = startIdx + (CTS_CSE_HoldingCurrentSelectedValue.test02_TableName == "aid02_test_PartTwo" ? 12 : 3);
                 for (int i = 0; i < dataGridView2.Rows.Count; i++)
                 {
@@ -1069,6 +1069,11 @@ namespace NorteVel
                         string duration_type_name = general.eJetMicro_SystemVariable_null_string();
                         string u_excelFilePath = general.eJetMicro_SystemVariable_null_string();
                         string tmpSQL = db_aid02_test_PartTwo.update(u_wordFilePath, wave_code, record_line, duration_code, duration_type_name, lead01v, lead02v, lead03v, lead04v, lead05v, lead06v, lead07v, lead08v, lead09v, lead10v, lead11v, lead12v, u_excelFilePath);
+                        // In the lead layout the duration_code column holds the lead code.
+                        if (IsTransformation)
+                        {
+                            tmpSQL = db_aid02_test_PartTwo_transformation.update(u_wordFilePath, wave_code, record_line, duration_code, duration_type_name, "", "", "", u_excelFilePath);
+                        }
                         SQLarrays.Add(tmpSQL);
                     }
                     break;
@@ -2175,10 +2180,10 @@ namespace NorteVel
                     {
                         dataGridView1.Rows[rowIndex].Cells[colIndex].Style.BackColor = System.Drawing.Color.GhostWhite;
                         string wave_code2 = DBfunc.DBNull_str(dv2[rowIndex]["wave_code"], "");
-                        // Part one inputs sit at grid indices 3 to 6, the same columns IsDataEmpty
+                        // Part one inputs sit at grid indices 0 to 3, the same columns IsDataEmpty
                         // scans. For them pms_type runs 1 to 4, the numbering
                         // check_if_value_normal_partOne uses for PD, PRI, QRSD and QT.
-                        int pms_type = colIndex - 2;
+                        int pms_type = colIndex + 1;
                         decimal pass_value = Convert.ToDecimal(dataGridView1.Rows[rowIndex].Cells[colIndex].Value.ToString());
                         if (chk_warning_color.Checked && pms_type <= 4 && pms_type >= 1 && !check_if_value_normal_partOne(wave_code2, pms_type, pass_value))
                         {
@@ -2272,12 +2277,12 @@ namespace NorteVel
                         {
                             case "aid02_test_PartTwo":
                                 string duration_code2 = DBfunc.DBNull_str(dv2[rowIndex]["duration_code"], "");
-                                // In the normal layout the lead columns sit at grid indices 5 to
-                                // 16, so colIndex 5 gives lead 1 and colIndex 16 gives lead 12.
+                                // In the normal layout the lead columns sit at grid indices 0 to
+                                // 11, so colIndex 0 gives lead 1 and colIndex 11 gives lead 12.
                                 // Other columns fall outside 1..12 and are never range-checked.
                                 // These offsets must stay in step with the range IsDataEmpty
                                 // scans.
-                                int lead = colIndex - 4;
+                                int lead = colIndex + 1;
                                 if (chk_warning_color.Checked && lead <= 12 && lead >= 1 && !check_if_value_normal(wave_code2, duration_code2, lead, pass_value))
                                 {
                                     dataGridView2.Rows[rowIndex].Cells[colIndex].Style.BackColor = System.Drawing.Color.Pink;
@@ -2286,9 +2291,9 @@ namespace NorteVel
                                 break;
                             case "aid02_test_PartTwo_transformation":
                                 // In the transformed layout the Q, R and S columns sit at grid
-                                // indices 15 to 17, giving DurationCol 1 to 3. Any other column
+                                // indices 0 to 2, giving DurationCol 1 to 3. Any other column
                                 // leaves lead2 empty and is skipped by the range check below.
-                                int DurationCol = colIndex - 14;
+                                int DurationCol = colIndex + 1;
                                 string lead2 = "";
                                 if (DurationCol == 1)
                                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Reflection;
@@ -82,15 +83,142 @@ public class Aid02PageTests
         return new WebClient().DownloadString(general.http_start_location() + "?testing_master_aid=2" + query);
     }
 
+    static string Q(string sql)
+    {
+        var dv = evteRio.DBfunc.db_getDV(sql);
+        return dv.Count == 0 ? "" : dv[0][0].ToString();
+    }
+
     [Fact]
-    public void Probe()
+    public void SaveWritesTypedValuesAndRefusesInvalidInput()
+    {
+        var p = Page();
+        Ui.Messages.Clear();
+        Ui.Run(() =>
+        {
+            Type(p, 1);
+            F<DataGridView>(p, "dataGridView1")["PRI_ms_input", 0].Value = "abc";
+            p.onSave();
+        });
+        Assert.Contains(" At least 1 Entering Data is not numeric.", Ui.Messages);
+        Assert.Equal("106", Q(" select PD_ms_input from aid02_test_PartOne where wave_code='ANE20000' and record_line=0 "));
+        Assert.Equal("", Q(" select PRI_ms_input from aid02_test_PartOne where wave_code='ANE20000' and record_line=0 "));
+        Assert.Equal("23", Q(" select lead07v from aid02_test_PartTwo where wave_code='ANE20000' and record_line=0 and duration_code='Q_duration' "));
+        Assert.Equal("23", Q(" select Q_duration from aid02_test_PartTwo_transformation where wave_code='ANE20000' and record_line=0 and lead_code='lead07v' "));
+    }
+
+    [Fact]
+    public void ClearBlanksShownRowsInBothLayouts()
+    {
+        var p = Page();
+        Ui.Run(() => { Type(p, 1); p.onSave(); });
+        Ui.Messages.Clear();
+        Ui.Run(() => { F<TabControl>(p, "tabControl1").SelectedIndex = 1; p.onClear(); });
+        Assert.Equal("Data Clear!", Ui.Messages[Ui.Messages.Count - 1]);
+        Assert.Equal("0", Q(" select count(*) from aid02_test_PartTwo where record_line=0 and lead01v<>'' "));
+        Ui.Run(() => { Call(p, "onSwitchCoulmnRowClick", p, EventArgs.Empty); Type(p, 2); p.onSave(); p.onClear(); });
+        Assert.Equal("0", Q(" select count(*) from aid02_test_PartTwo_transformation where record_line=0 and R_duration<>'' "));
+        Ui.Run(() => { F<TabControl>(p, "tabControl1").SelectedIndex = 0; p.onClear(); });
+        Assert.Equal("0", Q(" select count(*) from aid02_test_PartOne where record_line=0 and QT_ms_input<>'' "));
+        Assert.True(Ui.Run(() => p.IsDataEmpty));
+    }
+
+    [Fact]
+    public void LeadLayoutShowsQrsPerLeadAndSaveWritesBothTables()
+    {
+        var p = Page();
+        Ui.Run(() =>
+        {
+            Call(p, "onSwitchCoulmnRowClick", p, EventArgs.Empty);
+            var g2 = F<DataGridView>(p, "dataGridView2");
+            Assert.Equal("Q duration", g2.Columns[0].HeaderText);
+            Assert.Equal(12 * 17, g2.Rows.Count);
+            Type(p, 3);
+            Assert.False(p.IsDataEmpty);
+            p.onSave();
+        });
+        Assert.Equal("55", Q(" select lead05v from aid02_test_PartTwo where wave_code='ANE20000' and record_line=0 and duration_code='R_duration' "));
+        Assert.Equal("55", Q(" select R_duration from aid02_test_PartTwo_transformation where wave_code='ANE20000' and record_line=0 and lead_code='lead05v' "));
+    }
+
+    [Fact]
+    public void WarningColourMarksOnlyValuesOutsideTolerance()
     {
         var p = Page();
         Declare();
-        Ui.Run(() => { Type(p, 1); p.onSave(); p.onCompare(); });
-        Console.WriteLine(string.Join("\n", Ui.Messages));
-        string html = Get("");
-        File.WriteAllText("/tmp/w7_summary.html", html);
-        File.WriteAllText("/tmp/w7_detail.html", Get("&duration_code=Q_duration&record_line=0"));
+        Ui.Run(() =>
+        {
+            F<CheckBox>(p, "chk_warning_color").Checked = true;
+            Type(p, 0);
+            var g1 = F<DataGridView>(p, "dataGridView1");
+            var g2 = F<DataGridView>(p, "dataGridView2");
+            g1["QT_ms_input", 0].Value = "419";  // standard 406, tolerance 12
+            g1["QRSD_ms_input", 0].Value = "110"; // standard 104, tolerance 6
+            g2["lead02v", 0].Value = "29";       // standard 22, tolerance 6
+            p.onSave();
+            Call(p, "LoadGridViewData");
+            Assert.Equal(Color.Pink, g1["QT_ms_input", 0].Style.BackColor);
+            Assert.Equal(Color.GhostWhite, g1["QRSD_ms_input", 0].Style.BackColor);
+            Assert.Equal(Color.GhostWhite, g1["aid", 0].Style.BackColor);
+            Assert.Equal(Color.Pink, g2["lead02v", 0].Style.BackColor);
+            Assert.Equal(Color.GhostWhite, g2["lead01v", 0].Style.BackColor);
+            Call(p, "onSwitchCoulmnRowClick", p, EventArgs.Empty);
+            Assert.Equal(Color.Pink, g2[0, 1].Style.BackColor);      // ANE20000 lead II, Q
+            Assert.Equal(Color.GhostWhite, g2[0, 0].Style.BackColor);
+            Assert.Equal(Color.GhostWhite, g2["aid2", 0].Style.BackColor);
+            F<CheckBox>(p, "chk_warning_color").Checked = false;
+        });
+    }
+
+    static string Compare(ejet_uu_aid_02_ctrl p, decimal offset, bool exclude, Action<DataGridView> edit = null)
+    {
+        Declare();
+        Ui.Messages.Clear();
+        Ui.Run(() =>
+        {
+            F<CheckBox>(p, "checkBox_exclude").Checked = exclude;
+            Type(p, offset);
+            if (edit != null) edit(F<DataGridView>(p, "dataGridView2"));
+            p.onSave();
+            p.onCompare();
+        });
+        return Get("");
+    }
+
+    [Fact]
+    public void ComparePassesWithinStandardAndReportShowsDetails()
+    {
+        var p = Page();
+        string html = Compare(p, 1, false);
+        Assert.False(Ui.Run(() => p.IsDataVisible));
+        Assert.Equal(7, html.Split(new[] { "Success!" }, StringSplitOptions.None).Length - 1);
+        Assert.Contains("CTS Global Intervals", html);
+        Assert.Contains("duration_code=QT_ms&record_line=0", html);
+        string detail = Get("&duration_code=QT_ms&record_line=0");
+        Assert.Contains("407", detail);
+        Assert.Equal("S", Q(" select test_result from aid02_test_result_master where duration_code='R_duration' and record_line=0 "));
+    }
+
+    [Fact]
+    public void CompareFailsOutsideStandardAndRefusesIncompleteData()
+    {
+        var p = Page();
+        Compare(p, 13, false);
+        Assert.Equal("F", Q(" select test_result from aid02_test_result_master where duration_code='PD_ms' and record_line=0 "));
+        Assert.Equal("F", Q(" select test_result from aid02_test_result_master where duration_code='S_duration' and record_line=0 "));
+        Ui.Run(() => { Call(p, "onCloseTestingResultClick", p, EventArgs.Empty); F<DataGridView>(p, "dataGridView1")["PD_ms_input", 2].Value = ""; p.onCompare(); });
+        Assert.Contains("Error: the testing data is not complete", Ui.Messages);
+    }
+
+    [Fact]
+    public void ExcludedLeadsLeaveCompareAndReport()
+    {
+        var p = Page();
+        // Leads III..aVF far off: with the exclusion they no longer count.
+        string html = Compare(p, 1, true, g => { foreach (DataGridViewRow r in g.Rows) r.Cells[3].Value = "500"; });
+        Assert.Contains("Success!", html);
+        Assert.Equal("136", Q(" select total_should_tested_records from aid02_test_result_master where duration_code='Q_duration' and record_line=0 "));
+        Assert.Equal("S", Q(" select test_result from aid02_test_result_master where duration_code='Q_duration' and record_line=0 "));
+        Ui.Run(() => F<CheckBox>(p, "checkBox_exclude").Checked = false);
     }
 }

@@ -26,8 +26,7 @@ namespace NorteVel
         private static DataView standard_dv_partTwo;
         /// <summary>
         /// Set as a side effect of check_if_value_normal_partOne and read when a part-one cell
-        /// prints its "±" tolerance. The cell shows whatever tolerance the most recent check
-        /// stored.
+        /// prints its "±" tolerance; each cell runs the check for itself first.
         /// </summary>
         private static decimal allow_difference_show;
 
@@ -1801,6 +1800,8 @@ namespace NorteVel
                             // excluded.
                             if (value_entered_valid == false)
                             {
+                                // Sets allow_difference_show to this cell's tolerance.
+                                check_if_value_normal_partOne(wave_code, ms_code, pass_value);
                                 string judge_is_normal_color = "#EEEEEE";
                                 if (if_removed == "1")
                                 {
@@ -2378,6 +2379,12 @@ namespace NorteVel
                         decimal pass_value = Convert.ToDecimal(DBfunc.DBNull_str(paded_testing_data[i]["testing_input_value"], "0"));
                         int pass_Lead = Convert.ToInt32(DBfunc.DBNull_str(paded_testing_data[i]["lead_code"], "0"));
                         if (check_if_value_normal_partTwo(wave_code, duration_code, pass_Lead, pass_value) == true)
+                        {
+                            judge_is_normal = true;
+                        }
+
+                        // A part-two value that was not entered is never flagged as abnormal.
+                        if (DBfunc.DBNull_str(paded_testing_data[i]["if_entered_valid"], "") == "0")
                         {
                             judge_is_normal = true;
                         }

@@ -221,4 +221,51 @@ public class Aid02PageTests
         Assert.Equal("S", Q(" select test_result from aid02_test_result_master where duration_code='Q_duration' and record_line=0 "));
         Ui.Run(() => F<CheckBox>(p, "checkBox_exclude").Checked = false);
     }
+
+    [Fact]
+    public void OutliersAreExcludedAndMeanAndStdDecide()
+    {
+        var p = Page();
+        Compare(p, 1, false, g => g["lead01v", 0].Value = "60");
+        Assert.Equal("1", Q(" select if_removed from aid02_test_result_master_line where wave_code='ANE20000' and duration_code='Q_duration' and lead_code=1 and record_line=0 "));
+        Assert.Equal("S", Q(" select test_result from aid02_test_result_master where duration_code='Q_duration' and record_line=0 "));
+        // Differences of +11 and -11 in turn: mean 0.65, STD above QRSD's 10 but below PD's 15.
+        Compare(p, 0, false, g => { });
+        Ui.Run(() =>
+        {
+            var g = F<DataGridView>(p, "dataGridView1");
+            for (int r = 0; r < g.Rows.Count; r++)
+                foreach (string c in new[] { "PD_ms_input", "QRSD_ms_input" })
+                    g[c, r].Value = (Convert.ToDecimal(g[c, r].Value) + (r % 2 == 0 ? 11 : -11)).ToString();
+            Call(p, "onCloseTestingResultClick", p, EventArgs.Empty);
+            p.onCompare();
+        });
+        Assert.Equal("S", Q(" select test_result from aid02_test_result_master where duration_code='PD_ms' and record_line=0 "));
+        Assert.Equal("F", Q(" select test_result from aid02_test_result_master where duration_code='QRSD_ms' and record_line=0 "));
+    }
+
+    [Fact]
+    public void ExportWritesTheReportFile()
+    {
+        var p = Page();
+        Compare(p, 1, false);
+        string dir = Path.Combine(Path.GetTempPath(), "aid02_export");
+        if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        Directory.CreateDirectory(dir);
+        Ui.Run(() =>
+        {
+            F<FolderBrowserDialog>(p, "folderBrowserDialogExport").SelectedPath = dir;
+            var t = new Timer { Interval = 300 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in new System.Collections.Generic.List<Form>(System.Linq.Enumerable.OfType<Form>(Application.OpenForms)))
+                    if (f != MainForm.Instance && f.GetType().Name != "MessageBoxForm" && f.Modal) { f.DialogResult = DialogResult.OK; t.Stop(); }
+            };
+            t.Start();
+            Call(p, "onExportResultReportClick", p, EventArgs.Empty);
+        });
+        string[] files = Directory.GetFiles(dir, "*.rtf");
+        Assert.Single(files);
+        Assert.Contains("CTS Global Intervals", File.ReadAllText(files[0]));
+    }
 }

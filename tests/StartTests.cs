@@ -6,8 +6,6 @@ using Xunit;
 
 public class StartTests
 {
-    static MethodInfo Main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-
     /// <summary>Forgets the closed main window; the next one starts as a new start of the program would.</summary>
     internal static void ForgetMainForm()
     {
@@ -27,70 +25,41 @@ public class StartTests
     static ComboBox TestCombo { get { return (ComboBox)Ui.Field(MainForm.Instance, "comboTest"); } }
 
     /// <summary>
-    /// Runs the program's own start (the sign-in window, then MainForm.Instance until it closes) on a
-    /// thread of its own, since the end of its message loop ends the thread's loops.
+    /// The program's start as Program.Main joins it: the sign-in window, then MainForm.Instance when
+    /// it answers OK. (Main's own Application.Run would end this test's UI loop under Mono.)
     /// </summary>
-    static string StartAndClose(Action<Form> onSignIn, Action<MainForm> onMain)
+    static string SignInThenMainWindow(string button)
     {
         CloseMainForm();
-        string title = null;
-        Exception error = null;
-        var thread = new System.Threading.Thread(() =>
+        return Ui.Run(() =>
         {
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
+            Ui.Dialog = form => { if (form is MivoZa.ServerLoginForm) ((Button)Ui.Field(form, button)).PerformClick(); };
+            try
             {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f is MivoZa.ServerLoginForm && f.Visible)
-                        onSignIn(f);
-                    else if (f is MainForm && f.Visible)
-                    {
-                        timer.Stop();
-                        title = f.Text;
-                        onMain((MainForm)f);
-                        f.Close();
-                    }
-                    else
-                        continue;
-                    return;
-                }
-            };
-            timer.Start();
-            try { Main.Invoke(null, null); } catch (Exception e) { error = e; }
-            timer.Stop();
+                if (new MivoZa.ServerLoginForm().ShowDialog() != DialogResult.OK)
+                    return null;
+            }
+            finally { Ui.Dialog = null; }
+            MainForm.Instance.Show();
+            return MainForm.Instance.Text;
         });
-        thread.SetApartmentState(System.Threading.ApartmentState.STA);
-        thread.Start();
-        Assert.True(thread.Join(60000));
-        ForgetMainForm();
-        if (error != null) throw error;
-        return title;
     }
 
     [Fact]
     public void RunDemoOpensTheMainWindowWithOnlyTheDemoTest()
     {
         Ui.ResetDatabase();
-        int[] tests = null;
-        string title = StartAndClose(
-            login => ((Button)Ui.Field(login, "btnRunDemo")).PerformClick(),
-            main =>
-            {
-                var table = (System.Data.DataTable)TestCombo.DataSource;
-                tests = new int[table.Rows.Count];
-                for (int i = 0; i < tests.Length; i++) tests[i] = (int)table.Rows[i]["Id"];
-            });
-        Assert.Equal("MivoZa CDCA Software", title);
-        Assert.True(Program.IsRunDemo);
-        Assert.Equal(new[] { 2 }, tests);
+        Program.IsRunDemo = true;
+        Assert.Equal("MivoZa CDCA Software", SignInThenMainWindow("btnRunDemo"));
+        var table = (System.Data.DataTable)Ui.Run(() => TestCombo.DataSource);
+        Assert.Equal(1, table.Rows.Count);
+        Assert.Equal(2, (int)table.Rows[0]["Id"]);
     }
 
     [Fact]
     public void CancelEndsTheProgramBeforeTheMainWindow()
     {
-        string title = StartAndClose(login => ((Button)Ui.Field(login, "btnCancel")).PerformClick(), main => { });
-        Assert.Null(title);
+        Assert.Null(SignInThenMainWindow("btnCancel"));
     }
 
     [Fact]

@@ -101,16 +101,16 @@ namespace NorteVel
 
             readtxtFile.Close();
 
+            if (return_count == 0)
+            {
+                return "No Valid Rows Data Were Found!";
+            }
+
             string return_error;
             return_error = DBfunc.DB_doCommandS( (string[])ALMaintainSQL.ToArray(typeof(string)) );
             if (return_error != "")
             {
                 return "db create error=23466:" + return_error;
-            }
-
-            if (return_count == 0)
-            {
-                return "No Valid Rows Data Were Found!";
             }
 
             if (return_error =="")
@@ -155,6 +155,10 @@ namespace NorteVel
                     {
                         //TempDV compare amplitude_code, if amplitude code is "J_amplitude", do not import value.
                         TempDV.RowFilter = " amplitude_code <> 'J_amplitude' ";
+                    }
+                    else
+                    {
+                        TempDV.RowFilter = "";
                     }
                 }
 
@@ -528,7 +532,8 @@ namespace NorteVel
                             return " [" + p_noise_code + "] Invalid noise code! Valid noise codes are: 'N1', 'N2', 'N3', 'N4'";
                         }
 
-                        if (general.IsNumeric(p_test_code) == false)
+                        int test_code_number;
+                        if (int.TryParse(p_test_code, out test_code_number) == false)
                         {
                             readtxtFile.Close();
                             return " [" + p_test_code + "] Invalide test code! Valid test code is 0~5. 0 is tested by digital signal. 1~5 is tested by analog signal.";
@@ -558,6 +563,12 @@ namespace NorteVel
             }
 
             readtxtFile.Close();
+
+            if (return_count == 0)
+            {
+                return "No Valid Rows Data Were Found!";
+            }
+
             string return_error;
             return_error = DBfunc.DB_doCommandS((string[])ALMaintainSQL.ToArray(typeof(string)));
             if (return_error != "")
@@ -566,11 +577,6 @@ namespace NorteVel
             }
 
             CTS_CSE_HoldingCurrentSelectedValue.ejet_uu_aid_04_ctrl_Reload_Flag = "1";
-
-            if (return_count == 0)
-            {
-                return "No Valid Rows Data Were Found!";
-            }
 
             return (return_count).ToString();
         }

@@ -75,6 +75,51 @@ public class DataImportTests
         }
     });
 
+    static string Cts(string wave, int values, string v) => wave + "," + string.Join(",", Enumerable.Repeat(v, values - 1));
+
+    public static IEnumerable<object[]> Kinds()
+    {
+        // button, record line, good file, its check (sql, value), bad file (a good line, then a bad code), its message
+        yield return new object[] { "btn_import_CSE", "0", "CSE001,112,160,98,380\r\n",
+            "select PD_ms_input from aid03_test where CSE_code='CSE001'", "112",
+            "CSE001,1,1,1,1\r\nCSE999,1,1,1,1\r\n", " [CSE999] Invalid CSE waveform number!!" };
+        // a 161-value line leaves J alone, and a 173-value line after it still takes J
+        yield return new object[] { "btn_import_CTS", "3", Cts("ANE20000", 161, "5") + "\r\n" + Cts("ANE20001", 173, "7") + "\r\n",
+            "select string_agg(lead12v, '/' order by wave_code) from aid01_test where record_line=3 and amplitude_code='J_amplitude' and wave_code in ('ANE20000','ANE20001')", "/7",
+            Cts("ANE20001", 173, "1") + "\r\n" + Cts("XYZ20000", 173, "1") + "\r\n", " [XYZ20000] Unknown waveform name. (Don't need to test CAL20502 and CAL40000.)" };
+        yield return new object[] { "btn_import_CSE_Noise", "0", "CSE008,N3,2,104,96,382\r\n",
+            "select PD_ms_input from aid04_test where CSE_code='CSE008' and noise_code='N3' and record_line=2", "104",
+            "CSE008,N3,2,1,1,1\r\nCSE008,N3,1.5,1,1,1\r\n", " [1.5] Invalide test code! Valid test code is 0~5. 0 is tested by digital signal. 1~5 is tested by analog signal." };
+    }
+
+    [Theory]
+    [MemberData(nameof(Kinds))]
+    public void ImportTakesAGoodFileAndRefusesABadCode(string button, string recordLine, string good, string sql, string value, string bad, string message)
+    {
+        Start(1);
+        string file = Path.GetTempFileName();
+        File.WriteAllText(file, good);
+        Import(button, file, recordLine);
+        Assert.Equal(good.Split('\n').Length - 1 + " rows of data imported!", Ui.Messages.Last());
+        Assert.Equal(value, Dump(sql));
+
+        File.WriteAllText(file, bad);
+        Import(button, file, recordLine);
+        Assert.Equal(message, Ui.Messages.Last());
+        Assert.Equal(value, Dump(sql)); // nothing from the bad file is saved
+    }
+
+    [Fact]
+    public void ImportOfAnEmptyFileFindsNoValidRows()
+    {
+        Start(1);
+        string file = Path.GetTempFileName();
+        File.WriteAllText(file, "\r\n");
+        Import("btn_import_CSE", file);
+        Import("btn_import_CSE_Noise", file);
+        Assert.Equal(new[] { "No Valid Rows Data Were Found!", "No Valid Rows Data Were Found!" }, Ui.Messages);
+    }
+
     [Fact]
     public void ExportThenImportRestoresTheTestingData()
     {
@@ -103,5 +148,30 @@ public class DataImportTests
         Assert.Equal(before, Inputs.Select(Dump).ToArray());
         Ui.Wait(2000); // the amplitude page reloads through its reload flag
         Assert.Equal("1.5", Ui.Run(() => Field<DataGridView>(Field<Control>(MainForm.Instance, "ejet_uu_aid_01_ctrl1"), "dataGridView1")["lead01v", 0].Value.ToString()));
+    }
+
+    [Fact]
+    public void StandardDataPassesCompare()
+    {
+        Start(1);
+        Ui.Run(() =>
+        {
+            // the CTS statement, stamped the way its own form does
+            var license = new ejet_form_CheckCTS_License();
+            license.Show();
+            Field<CheckBox>(license, "chk_CTS_Standard").Checked = true;
+            Field<Button>(license, "btn_verify_CTS").PerformClick();
+            var form = new ejet_form_Interior_TestOnly();
+            form.Show();
+            Field<Button>(form, "btn_build_std_test_data").PerformClick();
+            form.Close();
+        });
+        Assert.Equal("Standard test data has been written to record lines 0~5!", Ui.Messages.Last());
+        Ui.Wait(2000); // the pages reload through their reload flags
+        Ui.Run(() => ((IPageControl)Field<Control>(MainForm.Instance, "ejet_uu_aid_01_ctrl1")).onCompare());
+        Ui.Run(() => Field<ComboBox>(MainForm.Instance, "comboTest").SelectedValue = 2);
+        Ui.Run(() => ((IPageControl)Field<Control>(MainForm.Instance, "ejet_uu_aid_02_ctrl1")).onCompare());
+        Assert.Equal("S", Dump("select string_agg(distinct test_result, ',') from aid01_test_result_master where record_line=0"));
+        Assert.Equal("S", Dump("select string_agg(distinct test_result, ',') from aid02_test_result_master where record_line=0"));
     }
 }

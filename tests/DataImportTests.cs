@@ -13,9 +13,13 @@ public class DataImportTests
     static T Field<T>(object o, string name) =>
         (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
+    /// <summary>Clicks a form's button without showing the form.</summary>
+    static void Click(Form form, string button) =>
+        typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(form, button), new object[] { EventArgs.Empty });
+
     static void Start(int test)
     {
-        Ui.ResetDatabase();
+        Ui.Run(Ui.ResetDatabase); // on the UI thread, so that no page timer queries the database while it is dropped
         Ui.Messages.Clear();
         Ui.Run(() =>
         {
@@ -49,7 +53,7 @@ public class DataImportTests
         Directory.CreateDirectory(folder);
         Ui.Run(() =>
         {
-            var t = new Timer { Interval = 200 };
+            var t = new Timer { Interval = 200 }; // answers the folder dialog with the folder set below
             t.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
@@ -57,8 +61,7 @@ public class DataImportTests
             };
             t.Start();
             Field<FolderBrowserDialog>(MainForm.Instance, "folderBrowserDialogExport").SelectedPath = folder;
-            MainForm.Instance.GetType().GetMethod("onExportTestingDataClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(MainForm.Instance, new object[] { null, EventArgs.Empty });
+            Click(MainForm.Instance, "btnExportTestingData");
             t.Stop();
         });
         return Directory.GetDirectories(folder, "NorteVel-Backup*").Single();
@@ -69,9 +72,8 @@ public class DataImportTests
         using (var form = new ejet_form_DataImport())
         {
             Field<TextBox>(form, "txt_file_name").Text = file;
-            form.Show();
             Field<ComboBox>(form, "comb_record_line").Text = recordLine;
-            Field<Button>(form, button).PerformClick();
+            Click(form, button);
         }
     });
 
@@ -133,9 +135,10 @@ public class DataImportTests
             "update aid04_test set PD_ms_input = aid::text, QT_ms_input = '380.5'",
         }));
         var before = Inputs.Select(Dump).ToArray();
-        string dir = Export("/tmp/w9export/" + Guid.NewGuid());
+        string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        string dir = Export(folder);
 
-        Ui.ResetDatabase();
+        Ui.Run(Ui.ResetDatabase); // on the UI thread, so that no page timer queries the database while it is dropped
         Import("btn_import_CSE", dir + "/CSE.txt");
         Import("btn_import_CTS", dir + "/CTS_Digital.txt");
         for (int i = 1; i <= 5; i++)
@@ -147,7 +150,8 @@ public class DataImportTests
             "240 rows of data imported!" }, Ui.Messages.Skip(1));
         Assert.Equal(before, Inputs.Select(Dump).ToArray());
         Ui.Wait(2000); // the amplitude page reloads through its reload flag
-        Assert.Equal("1.5", Ui.Run(() => Field<DataGridView>(Field<Control>(MainForm.Instance, "ejet_uu_aid_01_ctrl1"), "dataGridView1")["lead01v", 0].Value.ToString()));
+        Directory.Delete(folder, true);
+        Assert.Equal("1.5", Ui.Run(() => ((System.Data.DataView)Field<DataGridView>(Field<Control>(MainForm.Instance, "ejet_uu_aid_01_ctrl1"), "dataGridView1").DataSource)[0]["lead01v"].ToString()));
     }
 
     [Fact]
@@ -158,13 +162,9 @@ public class DataImportTests
         {
             // the CTS statement, stamped the way its own form does
             var license = new ejet_form_CheckCTS_License();
-            license.Show();
             Field<CheckBox>(license, "chk_CTS_Standard").Checked = true;
-            Field<Button>(license, "btn_verify_CTS").PerformClick();
-            var form = new ejet_form_Interior_TestOnly();
-            form.Show();
-            Field<Button>(form, "btn_build_std_test_data").PerformClick();
-            form.Close();
+            Click(license, "btn_verify_CTS");
+            Click(new ejet_form_Interior_TestOnly(), "btn_build_std_test_data");
         });
         Assert.Equal("Standard test data has been written to record lines 0~5!", Ui.Messages.Last());
         Ui.Wait(2000); // the pages reload through their reload flags

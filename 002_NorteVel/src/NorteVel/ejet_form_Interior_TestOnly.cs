@@ -132,7 +132,7 @@ namespace NorteVel
 			this.label1.Name = "label1";
 			this.label1.Size = new System.Drawing.Size(290, 14);
 			this.label1.TabIndex = 0;
-			this.label1.Text = "Write the standard values into the CTS testing data (all record lines)";
+			this.label1.Text = "Standard values into CTS testing data, record lines 0~5";
 			// 
 			// btn_build_std_test_data
 			// 

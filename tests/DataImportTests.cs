@@ -19,7 +19,7 @@ public class DataImportTests
 
     static void Start(int test)
     {
-        Ui.Run(Ui.ResetDatabase); // on the UI thread, so that no page timer queries the database while it is dropped
+        Ui.ResetDatabase();
         Ui.Messages.Clear();
         Ui.Run(() =>
         {
@@ -138,7 +138,7 @@ public class DataImportTests
         string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         string dir = Export(folder);
 
-        Ui.Run(Ui.ResetDatabase); // on the UI thread, so that no page timer queries the database while it is dropped
+        Ui.ResetDatabase();
         Import("btn_import_CSE", dir + "/CSE.txt");
         Import("btn_import_CTS", dir + "/CTS_Digital.txt");
         for (int i = 1; i <= 5; i++)

@@ -33,6 +33,7 @@ public class SignInUpdateTests : IDisposable
     {
         foreach (var p in standIns) p.Kill();
         Multichannel_ECG.MivoZa.ServerSettings.Default["ServerURL"] = "https://service.example/";
+        Multichannel_ECG.Properties.Settings.Default["LiveUpdateBaseDirectoryUrl"] = "https://downloads.example/release/CDCA/AP/";
         Ui.Dialog = null;
     }
 

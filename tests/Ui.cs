@@ -122,15 +122,19 @@ static class Ui
     /// <summary>Gives the CDCA database its seed rows again (stubs/cdca-db.sh's cdca_db_reset).</summary>
     public static void ResetDatabase()
     {
-        var info = new ProcessStartInfo("bash", "-c \". stubs/cdca-db.sh >/dev/null && cdca_db_reset\"")
+        // On the UI thread, so that no page timer queries the database while it is dropped.
+        Run(() =>
         {
-            WorkingDirectory = Root,
-            UseShellExecute = false,
-        };
-        using (var p = Process.Start(info))
-        {
-            p.WaitForExit();
-            Assert.Equal(0, p.ExitCode);
-        }
+            var info = new ProcessStartInfo("bash", "-c \". stubs/cdca-db.sh >/dev/null && cdca_db_reset\"")
+            {
+                WorkingDirectory = Root,
+                UseShellExecute = false,
+            };
+            using (var p = Process.Start(info))
+            {
+                p.WaitForExit();
+                Assert.Equal(0, p.ExitCode);
+            }
+        });
     }
 }

@@ -7,15 +7,11 @@ using System.Windows.Forms;
 using evteRio;
 using NorteVel;
 using Xunit;
+using static Ui;
 
 /// <summary>The amplitude test page (form type 1, testing_master aid 1) as MainForm shows it.</summary>
 public class Aid01PageTests
 {
-    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
-    static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-    static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
-
     /// <summary>Signed-in start, test aid 1 selected, lead layout off, filters on Digital / All.</summary>
     static ejet_uu_aid_01_ctrl Open()
     {
@@ -29,27 +25,26 @@ public class Aid01PageTests
             var main = MainForm.Instance;
             main.Show();
             main.UpdateMode();
-            Get<ComboBox>(main, "comboTest").SelectedValue = 1;
-            var page = Get<ejet_uu_aid_01_ctrl>(main, "ejet_uu_aid_01_ctrl1");
+            Field<ComboBox>(main, "comboTest").SelectedValue = 1;
+            var page = Field<ejet_uu_aid_01_ctrl>(main, "ejet_uu_aid_01_ctrl1");
             page.Enabled = true;
             Call(page, "timer1_Tick", null, EventArgs.Empty); // the reload the standard's change asks for, done now
             Call(page, "switch_datagrid_columnName");
             Call(page, "InitAmplitudeCombo");
-            Get<CheckBox>(page, "checkBox_exclude").Checked = false;
-            Get<RadioButton>(page, "radioDigital").Checked = true;
-            Get<RadioButton>(page, "radioAnalog").Checked = false;
-            Get<ComboBox>(page, "comboAnalogRecordLine").SelectedIndex = 0;
-            Get<ComboBox>(page, "combAnalogResultType").SelectedIndex = 0;
-            Get<ComboBox>(page, "comboWaveformRecord").SelectedIndex = 0;
-            Get<ComboBox>(page, "comboAmplitude").SelectedIndex = 0;
+            Field<CheckBox>(page, "checkBox_exclude").Checked = false;
+            Field<RadioButton>(page, "radioDigital").Checked = true;
+            Field<RadioButton>(page, "radioAnalog").Checked = false;
+            Field<ComboBox>(page, "comboAnalogRecordLine").SelectedIndex = 0;
+            Field<ComboBox>(page, "combAnalogResultType").SelectedIndex = 0;
+            Field<ComboBox>(page, "comboWaveformRecord").SelectedIndex = 0;
+            Field<ComboBox>(page, "comboAmplitude").SelectedIndex = 0;
             Call(page, "onCloseTestingResultClick", null, EventArgs.Empty);
             return page;
         });
     }
 
-    static DataGridView Grid(ejet_uu_aid_01_ctrl page) { return Get<DataGridView>(page, "dataGridView1"); }
+    static DataGridView Grid(ejet_uu_aid_01_ctrl page) { return Field<DataGridView>(page, "dataGridView1"); }
 
-    static string Sql(string query) { return Ui.Run(() => DBfunc.db_getDV(query)[0][0].ToString()); }
 
     /// <summary>Types each shown row's standard values (plus offset) into the grid, as a user would.</summary>
     static void TypeStandard(ejet_uu_aid_01_ctrl page, decimal offset)
@@ -72,15 +67,9 @@ public class Aid01PageTests
         Ui.Run(() =>
         {
             var form = new ejet_form_CheckCTS_License();
-            Get<CheckBox>(form, "chk_CTS_Standard").Checked = true;
+            Field<CheckBox>(form, "chk_CTS_Standard").Checked = true;
             Call(form, "btn_verify_CTS_Click", null, EventArgs.Empty);
         });
-    }
-
-    static string Report(string query)
-    {
-        using (var web = new WebClient())
-            return web.DownloadString(general.http_start_location() + query);
     }
 
     /// <summary>Runs the export with the folder dialog answered OK on folder; returns the file written.</summary>
@@ -90,7 +79,7 @@ public class Aid01PageTests
         foreach (var f in Directory.GetFiles(folder)) File.Delete(f);
         Ui.Run(() =>
         {
-            Get<FolderBrowserDialog>(page, "folderBrowserDialogExport").SelectedPath = folder;
+            Field<FolderBrowserDialog>(page, "folderBrowserDialogExport").SelectedPath = folder;
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
@@ -112,11 +101,11 @@ public class Aid01PageTests
             var g = Grid(page);
             Assert.Equal(187, g.Rows.Count);
             Assert.Equal(" [ANE20000] P1 amplitude", g.Rows[0].HeaderCell.Value);
-            Get<RadioButton>(page, "radioAnalog").Checked = true;
+            Field<RadioButton>(page, "radioAnalog").Checked = true;
             Assert.Equal(935, g.Rows.Count);
-            Get<ComboBox>(page, "comboAnalogRecordLine").SelectedIndex = 3;
-            Get<ComboBox>(page, "comboAmplitude").SelectedIndex = 2;
-            Get<ComboBox>(page, "comboWaveformRecord").SelectedIndex = 2;
+            Field<ComboBox>(page, "comboAnalogRecordLine").SelectedIndex = 3;
+            Field<ComboBox>(page, "comboAmplitude").SelectedIndex = 2;
+            Field<ComboBox>(page, "comboWaveformRecord").SelectedIndex = 2;
             Assert.Equal(1, g.Rows.Count);
             Assert.Equal(" [ANE20001]   [Record 3]   P2 amplitude", g.Rows[0].HeaderCell.Value);
         });
@@ -152,7 +141,7 @@ public class Aid01PageTests
             Grid(page)["lead01v", 0].Value = "1";
             Grid(page)["lead01v", 20].Value = "2";
             page.onSave();
-            Get<ComboBox>(page, "comboWaveformRecord").SelectedIndex = 1;
+            Field<ComboBox>(page, "comboWaveformRecord").SelectedIndex = 1;
             Ui.Messages.Clear();
             page.onClear();
             Assert.True(page.IsDataEmpty);
@@ -193,7 +182,7 @@ public class Aid01PageTests
             var g = Grid(page);
             g["lead01v", 0].Value = "500";
             g["lead07v", 0].Value = "150";
-            Get<CheckBox>(page, "chk_warning_color").Checked = true;
+            Field<CheckBox>(page, "chk_warning_color").Checked = true;
             Assert.Equal("Pink", g["lead01v", 0].Style.BackColor.Name);
             Assert.Equal("GhostWhite", g["lead07v", 0].Style.BackColor.Name);
             Assert.Equal("LightBlue", g["lead02v", 0].Style.BackColor.Name);
@@ -201,7 +190,7 @@ public class Aid01PageTests
             Assert.Equal("Pink", g["lead01v", 0].Style.BackColor.Name);
             Assert.Equal("GhostWhite", g["lead01v", 6].Style.BackColor.Name);
             Call(page, "onSwitchCoulmnRowClick", null, EventArgs.Empty);
-            Get<CheckBox>(page, "chk_warning_color").Checked = false;
+            Field<CheckBox>(page, "chk_warning_color").Checked = false;
         });
     }
 
@@ -265,7 +254,7 @@ public class Aid01PageTests
             for (int k = 0; k < 12; k++)
                 Grid(page)[k, 0].Value = "";
             Grid(page)["lead03v", 1].Value = "";
-            Get<CheckBox>(page, "checkBox_exclude").Checked = true;
+            Field<CheckBox>(page, "checkBox_exclude").Checked = true;
             page.onCompare();
         });
         Assert.Equal("N/128/128/0/0/95", Sql("select test_result||'/'||total_tested_records||'/'||pass_records||'/'||fail_records||'/'||excluded_records||'/'||pass_rate from aid01_test_result_master where record_line=0 and amplitude_code='P1_amplitude'"));
@@ -280,10 +269,10 @@ public class Aid01PageTests
         DeclareCts();
         Ui.Run(() =>
         {
-            Get<RadioButton>(page, "radioAnalog").Checked = true;
+            Field<RadioButton>(page, "radioAnalog").Checked = true;
             TypeStandard(page, 0);
-            Get<ComboBox>(page, "combAnalogResultType").SelectedIndex = 1;
-            Get<CheckBox>(page, "checkBox_exclude").Checked = true;
+            Field<ComboBox>(page, "combAnalogResultType").SelectedIndex = 1;
+            Field<CheckBox>(page, "checkBox_exclude").Checked = true;
             page.onCompare();
         });
         Assert.Equal("S/680/408/0/272/100", Sql("select test_result||'/'||total_tested_records||'/'||pass_records||'/'||fail_records||'/'||excluded_records||'/'||pass_rate from aid01_test_result_master where record_line=0 and amplitude_code='P1_amplitude'"));
@@ -296,9 +285,9 @@ public class Aid01PageTests
         DeclareCts();
         Ui.Run(() =>
         {
-            Get<RadioButton>(page, "radioAnalog").Checked = true;
+            Field<RadioButton>(page, "radioAnalog").Checked = true;
             TypeStandard(page, 0);
-            Get<ComboBox>(page, "combAnalogResultType").SelectedIndex = 2;
+            Field<ComboBox>(page, "combAnalogResultType").SelectedIndex = 2;
             page.onCompare();
         });
         Ui.Messages.Clear();

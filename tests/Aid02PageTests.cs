@@ -7,19 +7,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using NorteVel;
 using Xunit;
+using static Ui;
 
 public class Aid02PageTests
 {
-    static T F<T>(object o, string name)
-    {
-        return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
-    }
-
-    static object Call(object o, string name, params object[] args)
-    {
-        return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(o, args);
-    }
-
     /// <summary>Opens the main window on test aid 2 (signed-in state) and returns its page.</summary>
     static ejet_uu_aid_02_ctrl Page()
     {
@@ -30,9 +21,8 @@ public class Aid02PageTests
             CTS_CSE_HoldingCurrentSelectedValue.test02_TableName = "aid02_test_PartTwo";
             MainForm.Instance.Show();
             MainForm.Instance.UpdateMode();
-            MainForm.Instance.EnableServerKeepAlive(false);
-            F<ComboBox>(MainForm.Instance, "comboTest").SelectedValue = 2;
-            var p = F<ejet_uu_aid_02_ctrl>(MainForm.Instance, "ejet_uu_aid_02_ctrl1");
+            Field<ComboBox>(MainForm.Instance, "comboTest").SelectedValue = 2;
+            var p = Field<ejet_uu_aid_02_ctrl>(MainForm.Instance, "ejet_uu_aid_02_ctrl1");
             Call(p, "switch_datagrid_columnName");
             Call(p, "InitDurationCombo");
             return p;
@@ -42,7 +32,7 @@ public class Aid02PageTests
     /// <summary>Types the standard value plus offset into every shown input cell of both grids.</summary>
     static void Type(ejet_uu_aid_02_ctrl p, decimal offset)
     {
-        var g1 = F<DataGridView>(p, "dataGridView1");
+        var g1 = Field<DataGridView>(p, "dataGridView1");
         var s1 = evteRio.DBfunc.db_getDV(" select * from aid02_test_standard_PartOne ");
         string[] c1 = { "PD_ms", "PRI_ms", "QRSD_ms", "QT_ms" };
         foreach (DataGridViewRow r in g1.Rows)
@@ -51,7 +41,7 @@ public class Aid02PageTests
             foreach (string c in c1)
                 r.Cells[c + "_input"].Value = (Convert.ToDecimal(s1[0][c + "_standard"]) + offset).ToString();
         }
-        var g2 = F<DataGridView>(p, "dataGridView2");
+        var g2 = Field<DataGridView>(p, "dataGridView2");
         var s2 = evteRio.DBfunc.db_getDV(" select * from aid02_test_standard_PartTwo ");
         bool lead = CTS_CSE_HoldingCurrentSelectedValue.test02_TableName != "aid02_test_PartTwo";
         foreach (DataGridViewRow r in g2.Rows)
@@ -73,20 +63,9 @@ public class Aid02PageTests
         Ui.Run(() =>
         {
             var form = new ejet_form_CheckCTS_License();
-            F<CheckBox>(form, "chk_CTS_Standard").Checked = true;
+            Field<CheckBox>(form, "chk_CTS_Standard").Checked = true;
             Call(form, "btn_verify_CTS_Click", form, EventArgs.Empty);
         });
-    }
-
-    static string Get(string query)
-    {
-        return new WebClient().DownloadString(general.http_start_location() + "?testing_master_aid=2" + query);
-    }
-
-    static string Q(string sql)
-    {
-        var dv = evteRio.DBfunc.db_getDV(sql);
-        return dv.Count == 0 ? "" : dv[0][0].ToString();
     }
 
     [Fact]
@@ -97,14 +76,14 @@ public class Aid02PageTests
         Ui.Run(() =>
         {
             Type(p, 1);
-            F<DataGridView>(p, "dataGridView1")["PRI_ms_input", 0].Value = "abc";
+            Field<DataGridView>(p, "dataGridView1")["PRI_ms_input", 0].Value = "abc";
             p.onSave();
         });
         Assert.Contains(" At least 1 Entering Data is not numeric.", Ui.Messages);
-        Assert.Equal("106", Q(" select PD_ms_input from aid02_test_PartOne where wave_code='ANE20000' and record_line=0 "));
-        Assert.Equal("", Q(" select PRI_ms_input from aid02_test_PartOne where wave_code='ANE20000' and record_line=0 "));
-        Assert.Equal("23", Q(" select lead07v from aid02_test_PartTwo where wave_code='ANE20000' and record_line=0 and duration_code='Q_duration' "));
-        Assert.Equal("23", Q(" select Q_duration from aid02_test_PartTwo_transformation where wave_code='ANE20000' and record_line=0 and lead_code='lead07v' "));
+        Assert.Equal("106", Sql(" select PD_ms_input from aid02_test_PartOne where wave_code='ANE20000' and record_line=0 "));
+        Assert.Equal("", Sql(" select PRI_ms_input from aid02_test_PartOne where wave_code='ANE20000' and record_line=0 "));
+        Assert.Equal("23", Sql(" select lead07v from aid02_test_PartTwo where wave_code='ANE20000' and record_line=0 and duration_code='Q_duration' "));
+        Assert.Equal("23", Sql(" select Q_duration from aid02_test_PartTwo_transformation where wave_code='ANE20000' and record_line=0 and lead_code='lead07v' "));
     }
 
     [Fact]
@@ -113,13 +92,13 @@ public class Aid02PageTests
         var p = Page();
         Ui.Run(() => { Type(p, 1); p.onSave(); });
         Ui.Messages.Clear();
-        Ui.Run(() => { F<TabControl>(p, "tabControl1").SelectedIndex = 1; p.onClear(); });
+        Ui.Run(() => { Field<TabControl>(p, "tabControl1").SelectedIndex = 1; p.onClear(); });
         Assert.Equal("Data Clear!", Ui.Messages[Ui.Messages.Count - 1]);
-        Assert.Equal("0", Q(" select count(*) from aid02_test_PartTwo where record_line=0 and lead01v<>'' "));
+        Assert.Equal("0", Sql(" select count(*) from aid02_test_PartTwo where record_line=0 and lead01v<>'' "));
         Ui.Run(() => { Call(p, "onSwitchCoulmnRowClick", p, EventArgs.Empty); Type(p, 2); p.onSave(); p.onClear(); });
-        Assert.Equal("0", Q(" select count(*) from aid02_test_PartTwo_transformation where record_line=0 and R_duration<>'' "));
-        Ui.Run(() => { F<TabControl>(p, "tabControl1").SelectedIndex = 0; p.onClear(); });
-        Assert.Equal("0", Q(" select count(*) from aid02_test_PartOne where record_line=0 and QT_ms_input<>'' "));
+        Assert.Equal("0", Sql(" select count(*) from aid02_test_PartTwo_transformation where record_line=0 and R_duration<>'' "));
+        Ui.Run(() => { Field<TabControl>(p, "tabControl1").SelectedIndex = 0; p.onClear(); });
+        Assert.Equal("0", Sql(" select count(*) from aid02_test_PartOne where record_line=0 and QT_ms_input<>'' "));
         Assert.True(Ui.Run(() => p.IsDataEmpty));
     }
 
@@ -130,15 +109,15 @@ public class Aid02PageTests
         Ui.Run(() =>
         {
             Call(p, "onSwitchCoulmnRowClick", p, EventArgs.Empty);
-            var g2 = F<DataGridView>(p, "dataGridView2");
+            var g2 = Field<DataGridView>(p, "dataGridView2");
             Assert.Equal("Q duration", g2.Columns[0].HeaderText);
             Assert.Equal(12 * 17, g2.Rows.Count);
             Type(p, 3);
             Assert.False(p.IsDataEmpty);
             p.onSave();
         });
-        Assert.Equal("55", Q(" select lead05v from aid02_test_PartTwo where wave_code='ANE20000' and record_line=0 and duration_code='R_duration' "));
-        Assert.Equal("55", Q(" select R_duration from aid02_test_PartTwo_transformation where wave_code='ANE20000' and record_line=0 and lead_code='lead05v' "));
+        Assert.Equal("55", Sql(" select lead05v from aid02_test_PartTwo where wave_code='ANE20000' and record_line=0 and duration_code='R_duration' "));
+        Assert.Equal("55", Sql(" select R_duration from aid02_test_PartTwo_transformation where wave_code='ANE20000' and record_line=0 and lead_code='lead05v' "));
     }
 
     [Fact]
@@ -148,10 +127,10 @@ public class Aid02PageTests
         Declare();
         Ui.Run(() =>
         {
-            F<CheckBox>(p, "chk_warning_color").Checked = true;
+            Field<CheckBox>(p, "chk_warning_color").Checked = true;
             Type(p, 0);
-            var g1 = F<DataGridView>(p, "dataGridView1");
-            var g2 = F<DataGridView>(p, "dataGridView2");
+            var g1 = Field<DataGridView>(p, "dataGridView1");
+            var g2 = Field<DataGridView>(p, "dataGridView2");
             g1["QT_ms_input", 0].Value = "419";  // standard 406, tolerance 12
             g1["QRSD_ms_input", 0].Value = "110"; // standard 104, tolerance 6
             g2["lead02v", 0].Value = "29";       // standard 22, tolerance 6
@@ -166,7 +145,7 @@ public class Aid02PageTests
             Assert.Equal(Color.Pink, g2[0, 1].Style.BackColor);      // ANE20000 lead II, Q
             Assert.Equal(Color.GhostWhite, g2[0, 0].Style.BackColor);
             Assert.Equal(Color.GhostWhite, g2["aid2", 0].Style.BackColor);
-            F<CheckBox>(p, "chk_warning_color").Checked = false;
+            Field<CheckBox>(p, "chk_warning_color").Checked = false;
         });
     }
 
@@ -176,13 +155,13 @@ public class Aid02PageTests
         Ui.Messages.Clear();
         Ui.Run(() =>
         {
-            F<CheckBox>(p, "checkBox_exclude").Checked = exclude;
+            Field<CheckBox>(p, "checkBox_exclude").Checked = exclude;
             Type(p, offset);
-            if (edit != null) edit(F<DataGridView>(p, "dataGridView2"));
+            if (edit != null) edit(Field<DataGridView>(p, "dataGridView2"));
             p.onSave();
             p.onCompare();
         });
-        return Get("");
+        return Report("?testing_master_aid=2");
     }
 
     [Fact]
@@ -194,9 +173,9 @@ public class Aid02PageTests
         Assert.Equal(7, html.Split(new[] { "Success!" }, StringSplitOptions.None).Length - 1);
         Assert.Contains("CTS Global Intervals", html);
         Assert.Contains("duration_code=QT_ms&record_line=0", html);
-        string detail = Get("&duration_code=QT_ms&record_line=0");
+        string detail = Report("?testing_master_aid=2&duration_code=QT_ms&record_line=0");
         Assert.Contains("407", detail);
-        Assert.Equal("S", Q(" select test_result from aid02_test_result_master where duration_code='R_duration' and record_line=0 "));
+        Assert.Equal("S", Sql(" select test_result from aid02_test_result_master where duration_code='R_duration' and record_line=0 "));
     }
 
     [Fact]
@@ -204,9 +183,9 @@ public class Aid02PageTests
     {
         var p = Page();
         Compare(p, 13, false);
-        Assert.Equal("F", Q(" select test_result from aid02_test_result_master where duration_code='PD_ms' and record_line=0 "));
-        Assert.Equal("F", Q(" select test_result from aid02_test_result_master where duration_code='S_duration' and record_line=0 "));
-        Ui.Run(() => { Call(p, "onCloseTestingResultClick", p, EventArgs.Empty); F<DataGridView>(p, "dataGridView1")["PD_ms_input", 2].Value = ""; p.onCompare(); });
+        Assert.Equal("F", Sql(" select test_result from aid02_test_result_master where duration_code='PD_ms' and record_line=0 "));
+        Assert.Equal("F", Sql(" select test_result from aid02_test_result_master where duration_code='S_duration' and record_line=0 "));
+        Ui.Run(() => { Call(p, "onCloseTestingResultClick", p, EventArgs.Empty); Field<DataGridView>(p, "dataGridView1")["PD_ms_input", 2].Value = ""; p.onCompare(); });
         Assert.Contains("Error: the testing data is not complete", Ui.Messages);
     }
 
@@ -217,9 +196,9 @@ public class Aid02PageTests
         // Leads III..aVF far off: with the exclusion they no longer count.
         string html = Compare(p, 1, true, g => { foreach (DataGridViewRow r in g.Rows) r.Cells[3].Value = "500"; });
         Assert.Contains("Success!", html);
-        Assert.Equal("136", Q(" select total_should_tested_records from aid02_test_result_master where duration_code='Q_duration' and record_line=0 "));
-        Assert.Equal("S", Q(" select test_result from aid02_test_result_master where duration_code='Q_duration' and record_line=0 "));
-        Ui.Run(() => F<CheckBox>(p, "checkBox_exclude").Checked = false);
+        Assert.Equal("136", Sql(" select total_should_tested_records from aid02_test_result_master where duration_code='Q_duration' and record_line=0 "));
+        Assert.Equal("S", Sql(" select test_result from aid02_test_result_master where duration_code='Q_duration' and record_line=0 "));
+        Ui.Run(() => Field<CheckBox>(p, "checkBox_exclude").Checked = false);
     }
 
     [Fact]
@@ -227,21 +206,21 @@ public class Aid02PageTests
     {
         var p = Page();
         Compare(p, 1, false, g => g["lead01v", 0].Value = "60");
-        Assert.Equal("1", Q(" select if_removed from aid02_test_result_master_line where wave_code='ANE20000' and duration_code='Q_duration' and lead_code=1 and record_line=0 "));
-        Assert.Equal("S", Q(" select test_result from aid02_test_result_master where duration_code='Q_duration' and record_line=0 "));
+        Assert.Equal("1", Sql(" select if_removed from aid02_test_result_master_line where wave_code='ANE20000' and duration_code='Q_duration' and lead_code=1 and record_line=0 "));
+        Assert.Equal("S", Sql(" select test_result from aid02_test_result_master where duration_code='Q_duration' and record_line=0 "));
         // Differences of +11 and -11 in turn: mean 0.65, STD above QRSD's 10 but below PD's 15.
         Compare(p, 0, false, g => { });
         Ui.Run(() =>
         {
-            var g = F<DataGridView>(p, "dataGridView1");
+            var g = Field<DataGridView>(p, "dataGridView1");
             for (int r = 0; r < g.Rows.Count; r++)
                 foreach (string c in new[] { "PD_ms_input", "QRSD_ms_input" })
                     g[c, r].Value = (Convert.ToDecimal(g[c, r].Value) + (r % 2 == 0 ? 11 : -11)).ToString();
             Call(p, "onCloseTestingResultClick", p, EventArgs.Empty);
             p.onCompare();
         });
-        Assert.Equal("S", Q(" select test_result from aid02_test_result_master where duration_code='PD_ms' and record_line=0 "));
-        Assert.Equal("F", Q(" select test_result from aid02_test_result_master where duration_code='QRSD_ms' and record_line=0 "));
+        Assert.Equal("S", Sql(" select test_result from aid02_test_result_master where duration_code='PD_ms' and record_line=0 "));
+        Assert.Equal("F", Sql(" select test_result from aid02_test_result_master where duration_code='QRSD_ms' and record_line=0 "));
     }
 
     [Fact]
@@ -254,7 +233,7 @@ public class Aid02PageTests
         Directory.CreateDirectory(dir);
         Ui.Run(() =>
         {
-            F<FolderBrowserDialog>(p, "folderBrowserDialogExport").SelectedPath = dir;
+            Field<FolderBrowserDialog>(p, "folderBrowserDialogExport").SelectedPath = dir;
             var t = new Timer { Interval = 300 };
             t.Tick += (s, e) =>
             {

@@ -8,16 +8,11 @@ using System.Windows.Forms;
 using evteRio;
 using NorteVel;
 using Xunit;
+using static Ui;
 
 /// <summary>The CSE page (form type 3, testing_master aid 3) as MainForm shows it.</summary>
 public class Aid03PageTests
 {
-    const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
-    internal static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-    internal static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
-    internal static string Sql(string query) { return Ui.Run(() => DBfunc.DBNull_str(DBfunc.db_getDV(query)[0][0], "")); }
-
     /// <summary>
     /// Stamps verify_time on the 'CSE' row with the statement and time format that
     /// ejet_form_CheckCSE_License runs after a successful check of the reference workbook (the
@@ -41,19 +36,18 @@ public class Aid03PageTests
         {
             var main = MainForm.Instance;
             main.UpdateMode();
-            Get<Timer>(main, "serverKeepAliveTimer").Stop();   // the sign-in stand-in refuses every keep-alive
-            Get<ComboBox>(main, "comboTest").SelectedValue = 3;
-            var page = Get<ejet_uu_aid_03_ctrl>(main, "ejet_uu_aid_03_ctrl1");
+            Field<ComboBox>(main, "comboTest").SelectedValue = 3;
+            var page = Field<ejet_uu_aid_03_ctrl>(main, "ejet_uu_aid_03_ctrl1");
             page.Enabled = true;
             Call(page, "onCloseTestingResultClick", null, EventArgs.Empty);
-            Get<ComboBox>(page, "comb_CSE_code").SelectedIndex = 0;
-            Get<CheckBox>(page, "chk_warning_color").Checked = true;
+            Field<ComboBox>(page, "comb_CSE_code").SelectedIndex = 0;
+            Field<CheckBox>(page, "chk_warning_color").Checked = true;
             Call(page, "LoadGridViewData");
             return page;
         });
     }
 
-    static DataGridView Grid(ejet_uu_aid_03_ctrl page) { return Get<DataGridView>(page, "dataGridView1"); }
+    static DataGridView Grid(ejet_uu_aid_03_ctrl page) { return Field<DataGridView>(page, "dataGridView1"); }
 
     /// <summary>Types PD/PRI/QRSD/QT into every row as standard + the given offsets, and ends the edit.</summary>
     static void EnterAll(ejet_uu_aid_03_ctrl page, int pd, int pri, int qrsd, int qt)
@@ -72,12 +66,6 @@ public class Aid03PageTests
             }
             Call(page, "onDataGridViewCellEndEdit", null, null);
         });
-    }
-
-    static string Report(string query)
-    {
-        using (var web = new WebClient { Encoding = System.Text.Encoding.UTF8 })
-            return web.DownloadString(general.http_start_location() + query);
     }
 
     /// <summary>Answers the next folder dialog with OK on the given folder (run inside Ui.Run).</summary>
@@ -106,7 +94,7 @@ public class Aid03PageTests
         {
             Assert.Equal(100, Grid(page).Rows.Count);
             Assert.True(page.IsDataEmpty);
-            Get<ComboBox>(page, "comb_CSE_code").SelectedValue = "CSE002";
+            Field<ComboBox>(page, "comb_CSE_code").SelectedValue = "CSE002";
             var g = Grid(page);
             Assert.Equal(1, g.Rows.Count);
             g["PD_ms_input", 0].Value = "95";
@@ -170,7 +158,7 @@ public class Aid03PageTests
         Directory.CreateDirectory(folder);
         Ui.Run(() =>
         {
-            AnswerFolderDialog(Get<FolderBrowserDialog>(page, "folderBrowserDialogExport"), folder);
+            AnswerFolderDialog(Field<FolderBrowserDialog>(page, "folderBrowserDialogExport"), folder);
             Call(page, "onExportResultReportClick", null, EventArgs.Empty);
         });
         string[] files = Directory.GetFiles(folder, "MivoZa*.rtf");

@@ -6,6 +6,7 @@ using evteRio;
 using NorteVel;
 using Xunit;
 using static Aid03PageTests;
+using static Ui;
 
 /// <summary>The CSE noise page (form type 4, testing_master aid 4) as MainForm shows it.</summary>
 public class Aid04PageTests
@@ -21,20 +22,19 @@ public class Aid04PageTests
         {
             var main = MainForm.Instance;
             main.UpdateMode();
-            Get<Timer>(main, "serverKeepAliveTimer").Stop();   // the sign-in stand-in refuses every keep-alive
-            Get<ComboBox>(main, "comboTest").SelectedValue = 4;
-            var page = Get<ejet_uu_aid_04_ctrl>(main, "ejet_uu_aid_04_ctrl1");
+            Field<ComboBox>(main, "comboTest").SelectedValue = 4;
+            var page = Field<ejet_uu_aid_04_ctrl>(main, "ejet_uu_aid_04_ctrl1");
             page.Enabled = true;
             Call(page, "onCloseTestingResultClick", null, EventArgs.Empty);
             Call(page, "InitDefaultNoise50_or_60");
             Call(page, "InitNoiseCombo");
-            Get<ComboBox>(page, "comb_CSE_code").SelectedIndex = 0;
+            Field<ComboBox>(page, "comb_CSE_code").SelectedIndex = 0;
             Call(page, "radioButton1_MouseDown", null, null);
             return page;
         });
     }
 
-    static DataGridView Grid(ejet_uu_aid_04_ctrl page) { return Get<DataGridView>(page, "dataGridView1"); }
+    static DataGridView Grid(ejet_uu_aid_04_ctrl page) { return Field<DataGridView>(page, "dataGridView1"); }
 
     static void Enter(ejet_uu_aid_04_ctrl page, int row, string pd, string qrsd, string qt)
     {
@@ -42,12 +42,6 @@ public class Aid04PageTests
         g["PD_ms_input", row].Value = pd;
         g["QRSD_ms_input", row].Value = qrsd;
         g["QT_ms_input", row].Value = qt;
-    }
-
-    static string Report()
-    {
-        using (var web = new WebClient { Encoding = System.Text.Encoding.UTF8 })
-            return web.DownloadString(general.http_start_location() + "?testing_master_aid=4");
     }
 
     [Fact]
@@ -60,9 +54,9 @@ public class Aid04PageTests
             Assert.True(page.IsDataEmpty);
             Call(page, "radioButton2_MouseDown", null, null);
             Assert.Equal(150, Grid(page).Rows.Count);                // record lines 1 to 5
-            Get<ComboBox>(page, "comboRecordLine").SelectedValue = "3";
-            Get<ComboBox>(page, "comb_CSE_code").SelectedValue = "CSE008";
-            Get<ComboBox>(page, "comb_noise_code").SelectedValue = "N3";
+            Field<ComboBox>(page, "comboRecordLine").SelectedValue = "3";
+            Field<ComboBox>(page, "comb_CSE_code").SelectedValue = "CSE008";
+            Field<ComboBox>(page, "comb_noise_code").SelectedValue = "N3";
             Assert.Equal(1, Grid(page).Rows.Count);
             Enter(page, 0, "104", "96", "382");
             Assert.False(page.IsDataEmpty);
@@ -81,7 +75,7 @@ public class Aid04PageTests
         Assert.Equal("|N2|N3|N4", Ui.Run(() =>
         {
             var values = new System.Collections.Generic.List<string>();
-            var combo = Get<ComboBox>(page, "comb_noise_code");
+            var combo = Field<ComboBox>(page, "comb_noise_code");
             foreach (object item in combo.Items) values.Add(((System.Data.DataRowView)item)["Id"].ToString());
             return string.Join("|", values);
         }));
@@ -101,7 +95,7 @@ public class Aid04PageTests
         Assert.Equal("30", Sql("select count(*) from aid04_test_result_line"));
         Assert.False(Ui.Run(() => page.IsDataVisible));
 
-        string html = Report();
+        string html = Report("?testing_master_aid=4");
         Assert.Contains("(Digital)", html);
         Assert.Contains("<td align='right'>104.5</td><td align='right'>3.03</td>", html);   // mean, sample SD
         Assert.Contains("Testing Result Detail", html);
@@ -110,7 +104,7 @@ public class Aid04PageTests
         Directory.CreateDirectory(folder);
         Ui.Run(() =>
         {
-            AnswerFolderDialog(Get<FolderBrowserDialog>(page, "folderBrowserDialogExport"), folder);
+            AnswerFolderDialog(Field<FolderBrowserDialog>(page, "folderBrowserDialogExport"), folder);
             Call(page, "onExportResultReportClick", null, EventArgs.Empty);
         });
         string[] files = Directory.GetFiles(folder, "MivoZa*.rtf");
@@ -125,8 +119,8 @@ public class Aid04PageTests
         Ui.Run(() =>
         {
             Call(page, "radioButton2_MouseDown", null, null);
-            Get<ComboBox>(page, "comb_CSE_code").SelectedValue = "CSE008";
-            Get<ComboBox>(page, "comb_noise_code").SelectedValue = "N3";
+            Field<ComboBox>(page, "comb_CSE_code").SelectedValue = "CSE008";
+            Field<ComboBox>(page, "comb_noise_code").SelectedValue = "N3";
             Assert.Equal(5, Grid(page).Rows.Count);
             Enter(page, 0, "100", "90", "");          // half-filled row: Compare refuses
             page.onCompare();
@@ -138,9 +132,9 @@ public class Aid04PageTests
             for (int r = 0; r < 5; r++)
                 Enter(page, r, (100 + 2 * r).ToString(), "90", r < 3 ? "400" : "410");
             page.onSave();
-            Get<ComboBox>(page, "comb_noise_code").SelectedIndex = 0;
-            Get<ComboBox>(page, "comboRecordLine").SelectedValue = "3";
-            Get<ComboBox>(page, "comb_CSE_code").SelectedIndex = 0;
+            Field<ComboBox>(page, "comb_noise_code").SelectedIndex = 0;
+            Field<ComboBox>(page, "comboRecordLine").SelectedValue = "3";
+            Field<ComboBox>(page, "comb_CSE_code").SelectedIndex = 0;
             page.onCompare();
         });
         Assert.Equal("30", Sql("select count(*) from aid04_test_result_line"));
@@ -150,6 +144,6 @@ public class Aid04PageTests
         Ui.Run(() => DBfunc.DB_doCommand("update aid04_test set PD_ms_input='', QRSD_ms_input='', QT_ms_input='' where CSE_code='CSE008' and noise_code='N3' and record_line=5"));
         Assert.Equal("", Ui.Run(() => aid04_test_report.process_step02()));
         Assert.Equal("||", Sql("select PD_ms_input||'|'||QRSD_ms_input||'|'||QT_ms_input from aid04_test_result_line where CSE_code='CSE008' and noise_code='N3'"));
-        Assert.Contains("(Analog)", Report());
+        Assert.Contains("(Analog)", Report("?testing_master_aid=4"));
     }
 }

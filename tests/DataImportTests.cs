@@ -7,12 +7,10 @@ using System.Windows.Forms;
 using evteRio;
 using NorteVel;
 using Xunit;
+using static Ui;
 
 public class DataImportTests
 {
-    static T Field<T>(object o, string name) =>
-        (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
     /// <summary>Clicks a form's button without showing the form.</summary>
     static void Click(Form form, string button) =>
         typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(form, button), new object[] { EventArgs.Empty });

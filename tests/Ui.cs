@@ -101,10 +101,32 @@ static class Ui
         return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(obj is Type ? null : obj);
     }
 
+    public static T Field<T>(object obj, string name)
+    {
+        return (T)Field(obj, name);
+    }
+
     /// <summary>Calls a private method of the program's object.</summary>
     public static object Call(object obj, string name, params object[] args)
     {
-        return obj.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(obj, args);
+        return obj.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).Invoke(obj, args);
+    }
+
+    /// <summary>The first value of a query's first row on the CDCA database ("" when there is none).</summary>
+    public static string Sql(string query)
+    {
+        return Run(() =>
+        {
+            var dv = evteRio.DBfunc.db_getDV(query);
+            return dv.Count == 0 ? "" : dv[0][0].ToString();
+        });
+    }
+
+    /// <summary>What the program's report server answers for a query string.</summary>
+    public static string Report(string query)
+    {
+        using (var web = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+            return web.DownloadString(NorteVel.general.http_start_location() + query);
     }
 
     /// <summary>The checkout's root folder (the one with CDCA.slnx).</summary>

@@ -152,16 +152,38 @@ public class DataImportTests
         Assert.Equal("1.5", Ui.Run(() => ((System.Data.DataView)Field<DataGridView>(Field<Control>(MainForm.Instance, "ejet_uu_aid_01_ctrl1"), "dataGridView1").DataSource)[0]["lead01v"].ToString()));
     }
 
+    /// <summary>The CTS statement, stamped the way its own form does.</summary>
+    static void DeclareCts()
+    {
+        var license = new ejet_form_CheckCTS_License();
+        Field<CheckBox>(license, "chk_CTS_Standard").Checked = true;
+        Click(license, "btn_verify_CTS");
+    }
+
+    [Fact]
+    public void CompareIsEnabledOnceThePageHasLoadedAnImport()
+    {
+        Start(2);
+        var compare = Ui.Run(() => Field<Button>(MainForm.Instance, "btnCompare"));
+        Ui.Wait(2000);
+        Assert.False(Ui.Run(() => compare.Enabled));
+        string file = Path.GetTempFileName();
+        File.WriteAllLines(file, Dump("select wave_code from wave_code order by sequence").Split('\n').Select(w => Cts(w, 173, "5")));
+        Ui.Run(DeclareCts);
+        Import("btn_import_CTS", file);
+        Ui.Wait(2000); // the page reloads through its reload flag
+        Assert.True(Ui.Run(() => compare.Enabled));
+        Ui.Run(() => compare.PerformClick());
+        Assert.Contains("IEC 60601-2-25:2011 CTS Intervals and Durations", Report("?testing_master_aid=2"));
+    }
+
     [Fact]
     public void StandardDataPassesCompare()
     {
         Start(1);
         Ui.Run(() =>
         {
-            // the CTS statement, stamped the way its own form does
-            var license = new ejet_form_CheckCTS_License();
-            Field<CheckBox>(license, "chk_CTS_Standard").Checked = true;
-            Click(license, "btn_verify_CTS");
+            DeclareCts();
             Click(new ejet_form_Interior_TestOnly(), "btn_build_std_test_data");
         });
         Assert.Equal("Standard test data has been written to record lines 0~5!", Ui.Messages.Last());

@@ -9,7 +9,12 @@ public class StartTests
     /// <summary>Forgets the closed main window; the next one starts as a new start of the program would.</summary>
     internal static void ForgetMainForm()
     {
-        typeof(MainForm).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        FieldInfo field = typeof(MainForm).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static);
+        // The pages that were off the closed window's tabs still run their reload timers: they go with it.
+        var closed = field.GetValue(null) as MainForm;
+        if (closed != null)
+            Ui.Run(() => { foreach (string page in new[] { "tabPage1", "tabPage2", "tabPage3", "tabPage4" }) Ui.Field<TabPage>(closed, page).Dispose(); });
+        field.SetValue(null, null);
         CTS_CSE_HoldingCurrentSelectedValue.webServiceGlobalSecurityCode = "ALLOW_IN";
     }
 
@@ -54,6 +59,9 @@ public class StartTests
         var table = (System.Data.DataTable)Ui.Run(() => TestCombo.DataSource);
         Assert.Equal(1, table.Rows.Count);
         Assert.Equal(2, (int)table.Rows[0]["Id"]);
+        // The saved test (the seed's aid 2, first in the demo's list) names the tab and the reports.
+        Assert.Equal("CTS Intervals and Durations", Ui.Run(() => ((TabControl)Ui.Field(MainForm.Instance, "tabMain")).TabPages[0].Text));
+        Assert.Equal("IEC 60601-2-25:2011 CTS Intervals and Durations", CTS_CSE_HoldingCurrentSelectedValue.current_testing_name_global);
     }
 
     [Fact]

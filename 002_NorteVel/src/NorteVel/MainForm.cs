@@ -613,14 +613,6 @@ namespace NorteVel
 						 " order by sequence ";
 			DataView dv_testing_master = DBfunc.db_getDV(sql);
 
-			// The test list is bound only when tests exist. Otherwise it is unbound and emptied
-			// below, so SelectedValue becomes null.
-			if (dv_testing_master.Count > 0)
-			{
-				comboTest.DataSource = dataTable;
-				comboTest.DisplayMember = "Display";
-				comboTest.ValueMember = "Id";
-			}
 			// Same demo filtering as the standard list, restricted to test aid 2.
 			if (Program.IsRunDemo)
 			{
@@ -649,8 +641,14 @@ namespace NorteVel
 					dataTable.Rows[i][1] = Convert.ToInt32(DBfunc.DBNull_str(dv_testing_master[i]["aid"], "0"));
 				}
 			}
+			// The test list is bound only when tests exist, once it holds its rows, so that the
+			// first test is selected with its value. Otherwise it is unbound and emptied below, so
+			// SelectedValue becomes null.
 			if (dv_testing_master.Count > 0)
 			{
+				comboTest.DisplayMember = "Display";
+				comboTest.ValueMember = "Id";
+				comboTest.DataSource = dataTable;
 				comboTest.SelectedIndex = 0;
 			}
 			else

@@ -392,6 +392,10 @@ namespace NorteVel
                 if (this.LoadGridViewData() > 0)
                 {
                     CTS_CSE_HoldingCurrentSelectedValue.ejet_uu_aid_01_ctrl_Reload_Flag = "";
+                    if (DataGridViewValueChanged != null)
+                    {
+                        DataGridViewValueChanged();
+                    }
                 }
                 this.InitWaveformRecordCombo();
             }

@@ -531,6 +531,10 @@ namespace NorteVel
                 if (LoadGridViewData() > 0)
                 {
                     CTS_CSE_HoldingCurrentSelectedValue.ejet_uu_aid_02_PartOnePartTwo_ctrl_Reload_Flag = "";
+                    if (DataGridViewValueChanged != null)
+                    {
+                        DataGridViewValueChanged();
+                    }
                 }
                 InitWaveformRecordCombo();
             }

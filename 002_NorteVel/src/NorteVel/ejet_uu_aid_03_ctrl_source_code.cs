@@ -541,6 +541,10 @@ namespace NorteVel
             if (CTS_CSE_HoldingCurrentSelectedValue.ejet_uu_aid_03_ctrl_Reload_Flag == "1" && LoadGridViewData() > 0)
             {
                 CTS_CSE_HoldingCurrentSelectedValue.ejet_uu_aid_03_ctrl_Reload_Flag = "";
+                if (DataGridViewValueChanged != null)
+                {
+                    DataGridViewValueChanged();
+                }
             }
             if (CTS_CSE_HoldingCurrentSelectedValue.get_if_auto_tracking() != "1")
             {

@@ -572,6 +572,9 @@ namespace NorteVel {
                 // data loaded will reset the flag
                 if (LoadGridViewData() > 0) {
                     CTS_CSE_HoldingCurrentSelectedValue.ejet_uu_aid_04_ctrl_Reload_Flag = "";
+                    if (DataGridViewValueChanged != null) {
+                        DataGridViewValueChanged();
+                    }
                 }
             }
             // Auto tracking follows the globally current CSE code and noise. If the CSE code is

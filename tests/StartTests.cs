@@ -9,12 +9,7 @@ public class StartTests
     /// <summary>Forgets the closed main window; the next one starts as a new start of the program would.</summary>
     internal static void ForgetMainForm()
     {
-        FieldInfo field = typeof(MainForm).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static);
-        // The pages that were off the closed window's tabs still run their reload timers: they go with it.
-        var closed = field.GetValue(null) as MainForm;
-        if (closed != null)
-            Ui.Run(() => { foreach (string page in new[] { "tabPage1", "tabPage2", "tabPage3", "tabPage4" }) Ui.Field<TabPage>(closed, page).Dispose(); });
-        field.SetValue(null, null);
+        typeof(MainForm).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         CTS_CSE_HoldingCurrentSelectedValue.webServiceGlobalSecurityCode = "ALLOW_IN";
     }
 

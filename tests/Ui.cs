@@ -52,8 +52,13 @@ static class Ui
         invoker.Invoke((MethodInvoker)(() =>
         {
             try { action(); } catch (Exception e) { error = e; }
+            var main = typeof(NorteVel.MainForm).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) as NorteVel.MainForm;
             // The keep-alive timer's sign-in would open in the middle of other tests.
-            (typeof(NorteVel.MainForm).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) as NorteVel.MainForm)?.EnableServerKeepAlive(false);
+            main?.EnableServerKeepAlive(false);
+            // A closed window's pages that were off its tabs still run their reload timers: they go with it.
+            if (main != null && main.IsDisposed)
+                foreach (string page in new[] { "tabPage1", "tabPage2", "tabPage3", "tabPage4" })
+                    Field<TabPage>(main, page).Dispose();
         }));
         if (error != null)
             throw new Exception(error.Message, error);

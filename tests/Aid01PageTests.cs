@@ -62,36 +62,6 @@ public class Aid01PageTests
         }
     }
 
-    static void DeclareCts()
-    {
-        Ui.Run(() =>
-        {
-            var form = new ejet_form_CheckCTS_License();
-            Field<CheckBox>(form, "chk_CTS_Standard").Checked = true;
-            Call(form, "btn_verify_CTS_Click", null, EventArgs.Empty);
-        });
-    }
-
-    /// <summary>Runs the export with the folder dialog answered OK on folder; returns the file written.</summary>
-    static string Export(ejet_uu_aid_01_ctrl page, string folder)
-    {
-        Directory.CreateDirectory(folder);
-        foreach (var f in Directory.GetFiles(folder)) File.Delete(f);
-        Ui.Run(() =>
-        {
-            Field<FolderBrowserDialog>(page, "folderBrowserDialogExport").SelectedPath = folder;
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                    if (form.Modal && form.GetType().Name != "MessageBoxForm") { form.DialogResult = DialogResult.OK; timer.Stop(); break; }
-            };
-            timer.Start();
-            Call(page, "onExportResultReportClick", null, EventArgs.Empty);
-        });
-        return Directory.GetFiles(folder)[0];
-    }
-
     [Fact]
     public void FiltersReloadMatchingRowsWithNamedHeaders()
     {
@@ -291,7 +261,7 @@ public class Aid01PageTests
             page.onCompare();
         });
         Ui.Messages.Clear();
-        string file = Export(page, Path.Combine(Path.GetTempPath(), "aid01export"));
+        string file = ExportResultReport(page);
         Assert.Equal(new[] { "Testing Result has been exported!" }, Ui.Messages);
         Assert.StartsWith("MivoZaIEC 60601-2-25:2011 CTS Amplitudes (Analog)", Path.GetFileName(file));
         Assert.EndsWith(".rtf", file);

@@ -57,17 +57,6 @@ public class Aid02PageTests
         }
     }
 
-    /// <summary>The CTS declaration, made through its own form.</summary>
-    static void Declare()
-    {
-        Ui.Run(() =>
-        {
-            var form = new ejet_form_CheckCTS_License();
-            Field<CheckBox>(form, "chk_CTS_Standard").Checked = true;
-            Call(form, "btn_verify_CTS_Click", form, EventArgs.Empty);
-        });
-    }
-
     [Fact]
     public void SaveWritesTypedValuesAndRefusesInvalidInput()
     {
@@ -124,7 +113,7 @@ public class Aid02PageTests
     public void WarningColourMarksOnlyValuesOutsideTolerance()
     {
         var p = Page();
-        Declare();
+        DeclareCts();
         Ui.Run(() =>
         {
             Field<CheckBox>(p, "chk_warning_color").Checked = true;
@@ -151,7 +140,7 @@ public class Aid02PageTests
 
     static string Compare(ejet_uu_aid_02_ctrl p, decimal offset, bool exclude, Action<DataGridView> edit = null)
     {
-        Declare();
+        DeclareCts();
         Ui.Messages.Clear();
         Ui.Run(() =>
         {
@@ -228,23 +217,6 @@ public class Aid02PageTests
     {
         var p = Page();
         Compare(p, 1, false);
-        string dir = Path.Combine(Path.GetTempPath(), "aid02_export");
-        if (Directory.Exists(dir)) Directory.Delete(dir, true);
-        Directory.CreateDirectory(dir);
-        Ui.Run(() =>
-        {
-            Field<FolderBrowserDialog>(p, "folderBrowserDialogExport").SelectedPath = dir;
-            var t = new Timer { Interval = 300 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in new System.Collections.Generic.List<Form>(System.Linq.Enumerable.OfType<Form>(Application.OpenForms)))
-                    if (f != MainForm.Instance && f.GetType().Name != "MessageBoxForm" && f.Modal) { f.DialogResult = DialogResult.OK; t.Stop(); }
-            };
-            t.Start();
-            Call(p, "onExportResultReportClick", p, EventArgs.Empty);
-        });
-        string[] files = Directory.GetFiles(dir, "*.rtf");
-        Assert.Single(files);
-        Assert.Contains("CTS Global Intervals", File.ReadAllText(files[0]));
+        Assert.Contains("CTS Global Intervals", File.ReadAllText(ExportResultReport(p)));
     }
 }

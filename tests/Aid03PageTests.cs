@@ -18,7 +18,7 @@ public class Aid03PageTests
     /// ejet_form_CheckCSE_License runs after a successful check of the reference workbook (the
     /// workbook itself can't be read here: no Jet/ACE provider).
     /// </summary>
-    internal static void StampCseDeclaration()
+    static void StampCseDeclaration()
     {
         string str_msg = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
         Assert.Equal("", Ui.Run(() => DBfunc.DB_doCommand(" update verify_if_third_party_licensed set verify_time='" + str_msg + "'  where check_name='CSE' ")));
@@ -66,24 +66,6 @@ public class Aid03PageTests
             }
             Call(page, "onDataGridViewCellEndEdit", null, null);
         });
-    }
-
-    /// <summary>Answers the next folder dialog with OK on the given folder (run inside Ui.Run).</summary>
-    internal static void AnswerFolderDialog(FolderBrowserDialog dialog, string folder)
-    {
-        dialog.SelectedPath = folder;
-        var timer = new Timer { Interval = 200 };
-        timer.Tick += (s, e) =>
-        {
-            foreach (Form f in Application.OpenForms)
-                if (f.Modal && f.GetType().Name != "MessageBoxForm")
-                {
-                    timer.Stop();
-                    f.DialogResult = DialogResult.OK;
-                    return;
-                }
-        };
-        timer.Start();
     }
 
     [Fact]
@@ -154,16 +136,7 @@ public class Aid03PageTests
         Assert.Contains("Testing Result Detail:QT ms", detail);
         Assert.Contains("possible abnormal", detail);
 
-        string folder = Path.Combine(Path.GetTempPath(), "aid03_export_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(folder);
-        Ui.Run(() =>
-        {
-            AnswerFolderDialog(Field<FolderBrowserDialog>(page, "folderBrowserDialogExport"), folder);
-            Call(page, "onExportResultReportClick", null, EventArgs.Empty);
-        });
-        string[] files = Directory.GetFiles(folder, "MivoZa*.rtf");
-        Assert.Single(files);
-        string text = File.ReadAllText(files[0]);
+        string text = File.ReadAllText(ExportResultReport(page));
         Assert.Contains("Fail!", text);
         Assert.Contains("Testing Result Detail:PD ms", text);
         Assert.DoesNotContain("Detail<a/>", text);
@@ -212,17 +185,9 @@ public class Aid03PageTests
         EnterAll(page, 0, 0, 0, 40);
         Ui.Run(() => DBfunc.DB_doCommand(" update verify_if_third_party_licensed set verify_time='' where check_name='CSE' "));
         string shown = "";
-        Ui.Run(() =>
-        {
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f is ejet_form_CheckCSE_License) { timer.Stop(); shown = f.Text; f.Close(); return; }
-            };
-            timer.Start();
-            page.onCompare();
-        });
+        Ui.Dialog = f => { if (f is ejet_form_CheckCSE_License) { shown = f.Text; f.Close(); } };
+        try { Ui.Run(() => page.onCompare()); }
+        finally { Ui.Dialog = null; }
         Assert.Equal("Check CSE Database License", shown);
         Assert.Equal("N|N|N|N", Sql("select string_agg(test_result, '|' order by sequence) from aid03_test_result_master"));
         Assert.True(Ui.Run(() => page.IsDataVisible));

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using evteRio;
 using NorteVel;
 using Xunit;
-using static Aid03PageTests;
 using static Ui;
 
 /// <summary>The CSE noise page (form type 4, testing_master aid 4) as MainForm shows it.</summary>
@@ -100,16 +99,7 @@ public class Aid04PageTests
         Assert.Contains("<td align='right'>104.5</td><td align='right'>3.03</td>", html);   // mean, sample SD
         Assert.Contains("Testing Result Detail", html);
 
-        string folder = Path.Combine(Path.GetTempPath(), "aid04_export_" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(folder);
-        Ui.Run(() =>
-        {
-            AnswerFolderDialog(Field<FolderBrowserDialog>(page, "folderBrowserDialogExport"), folder);
-            Call(page, "onExportResultReportClick", null, EventArgs.Empty);
-        });
-        string[] files = Directory.GetFiles(folder, "MivoZa*.rtf");
-        Assert.Single(files);
-        Assert.Contains("104.5", File.ReadAllText(files[0]));
+        Assert.Contains("104.5", File.ReadAllText(ExportResultReport(page)));
     }
 
     [Fact]

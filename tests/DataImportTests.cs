@@ -49,18 +49,10 @@ public class DataImportTests
     static string Export(string folder)
     {
         Directory.CreateDirectory(folder);
-        Ui.Run(() =>
+        Ui.RunAnsweringOk(() =>
         {
-            var t = new Timer { Interval = 200 }; // answers the folder dialog with the folder set below
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f.Text == "Browse For Folder") f.DialogResult = DialogResult.OK;
-            };
-            t.Start();
             Field<FolderBrowserDialog>(MainForm.Instance, "folderBrowserDialogExport").SelectedPath = folder;
             Click(MainForm.Instance, "btnExportTestingData");
-            t.Stop();
         });
         return Directory.GetDirectories(folder, "NorteVel-Backup*").Single();
     }
@@ -152,14 +144,6 @@ public class DataImportTests
         Assert.Equal("1.5", Ui.Run(() => ((System.Data.DataView)Field<DataGridView>(Field<Control>(MainForm.Instance, "ejet_uu_aid_01_ctrl1"), "dataGridView1").DataSource)[0]["lead01v"].ToString()));
     }
 
-    /// <summary>The CTS statement, stamped the way its own form does.</summary>
-    static void DeclareCts()
-    {
-        var license = new ejet_form_CheckCTS_License();
-        Field<CheckBox>(license, "chk_CTS_Standard").Checked = true;
-        Click(license, "btn_verify_CTS");
-    }
-
     [Fact]
     public void CompareIsEnabledOnceThePageHasLoadedAnImport()
     {
@@ -169,7 +153,7 @@ public class DataImportTests
         Assert.False(Ui.Run(() => compare.Enabled));
         string file = Path.GetTempFileName();
         File.WriteAllLines(file, Dump("select wave_code from wave_code order by sequence").Split('\n').Select(w => Cts(w, 173, "5")));
-        Ui.Run(DeclareCts);
+        DeclareCts();
         Import("btn_import_CTS", file);
         Ui.Wait(2000); // the page reloads through its reload flag
         Assert.True(Ui.Run(() => compare.Enabled));
@@ -181,9 +165,9 @@ public class DataImportTests
     public void StandardDataPassesCompare()
     {
         Start(1);
+        DeclareCts();
         Ui.Run(() =>
         {
-            DeclareCts();
             Click(new ejet_form_Interior_TestOnly(), "btn_build_std_test_data");
         });
         Assert.Equal("Standard test data has been written to record lines 0~5!", Ui.Messages.Last());

@@ -71,6 +71,38 @@ static class Ui
         return result;
     }
 
+    /// <summary>The CTS declaration, made through its own form.</summary>
+    public static void DeclareCts()
+    {
+        Run(() =>
+        {
+            var form = new NorteVel.ejet_form_CheckCTS_License();
+            Field<CheckBox>(form, "chk_CTS_Standard").Checked = true;
+            Call(form, "btn_verify_CTS_Click", form, EventArgs.Empty);
+        });
+    }
+
+    /// <summary>Runs an action with the other modal windows that it opens (a folder dialog) answered OK.</summary>
+    public static void RunAnsweringOk(Action action)
+    {
+        Dialog = form => form.DialogResult = DialogResult.OK;
+        try { Run(action); }
+        finally { Dialog = null; }
+    }
+
+    /// <summary>A page's Export Result Report into a new folder, its folder dialog answered OK; returns the one file written.</summary>
+    public static string ExportResultReport(Control page)
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "export_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        RunAnsweringOk(() =>
+        {
+            Field<FolderBrowserDialog>(page, "folderBrowserDialogExport").SelectedPath = folder;
+            Call(page, "onExportResultReportClick", null, EventArgs.Empty);
+        });
+        return Assert.Single(Directory.GetFiles(folder, "MivoZa*.rtf"));
+    }
+
     /// <summary>Lets the UI thread work for a while (timers, background threads invoking it).</summary>
     public static void Wait(int milliseconds)
     {

@@ -80,7 +80,7 @@ namespace evteRio
 
             // The time-based ID makes the URL differ from one second to the next, so a cache keyed
             // on the full URL does not return an earlier copy.
-            URL = URL + "?ID=" + t;
+            URL = URL + (URL.Contains("?") ? "&" : "?") + "ID=" + t;
             try
             {
                 System.Net.WebRequest objPage = System.Net.WebRequest.Create(URL);
@@ -88,14 +88,16 @@ namespace evteRio
                 objPage.Timeout = TimeoutSeconds * 1000;
                 objPage.Method = "GET";
 
-                System.Net.WebResponse objProcessPage = objPage.GetResponse();
+                using (System.Net.WebResponse objProcessPage = objPage.GetResponse())
+                {
+                    System.IO.Stream objInputStream = objProcessPage.GetResponseStream();
 
-                System.IO.Stream objInputStream = objProcessPage.GetResponseStream();
-
-                System.IO.StreamReader cStreamReader = new System.IO.StreamReader(objInputStream, System.Text.Encoding.GetEncoding(Encoding));
-
-                string cResult = cStreamReader.ReadToEnd();
-                return cResult;
+                    using (System.IO.StreamReader cStreamReader = new System.IO.StreamReader(objInputStream, System.Text.Encoding.GetEncoding(Encoding)))
+                    {
+                        string cResult = cStreamReader.ReadToEnd();
+                        return cResult;
+                    }
+                }
             }
             catch
             {

@@ -114,7 +114,8 @@ namespace FormControlEx
                 if ( tempLength > longestStringLength ) longestStringLength = tempLength;
             }
 
-            ctrl.DropDownWidth = longestStringLength;
+            if ( longestStringLength > 0 )
+                ctrl.DropDownWidth = longestStringLength;
         }
     }
 }

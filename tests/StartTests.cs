@@ -81,6 +81,25 @@ public class StartTests
     }
 
     [Fact]
+    public void ClosingWithAStandardThatHasNoTestsEndsWithoutError()
+    {
+        Ui.ResetDatabase();
+        CloseMainForm();
+        Program.IsRunDemo = false;
+        Ui.Run(() => evteRio.DBfunc.DB_doCommand("insert into testing_header (aid, testing_header_code, testing_header_name, language_code, sequence) values (2, 'YY0782', 'YY0782', 'en-US', 2)"));
+        Ui.Run(() =>
+        {
+            MainForm.Instance.Show();
+            ((ComboBox)Ui.Field(MainForm.Instance, "comboStandard")).SelectedValue = "YY0782";
+            Assert.Null(TestCombo.SelectedValue);
+            MainForm.Instance.Close();
+        });
+        ForgetMainForm();
+        Program.IsRunDemo = true;
+        Assert.Equal("IEC 60601-2-25", Ui.Sql(" select current_testing_header_code from current_selected_doc "));
+    }
+
+    [Fact]
     public void CheckVersionComparesDottedPartsAsNumbers()
     {
         Assert.True(LiveUpdate.Utils.CheckVersion("1.0.10", "1.0.9") > 0);

@@ -635,6 +635,10 @@ namespace MECG
 
         private void SaveCurrentSelectedDocument()
         { 
+            if (comboStandard.SelectedValue == null || comboTest.SelectedValue == null)
+            {
+                return;
+            }
             string testing_header_code = comboStandard.SelectedValue.ToString(); //抓出 IEC 60601-2-25 or  YY0782-2010(IEC60601-2-51) 
             string testing_master_aid = comboTest.SelectedValue.ToString();
             string languageCode = language_code;  //zh-TW en-US 

@@ -756,7 +756,7 @@ namespace MECG
 
             StringBuilder sb = new StringBuilder();
          
-            Get_SQL = " select * from aid03_test order by sequence ";
+            Get_SQL = " select * from aid03_test where record_line=0 order by sequence ";
             DataView dv = DBfunc.db_getDV(Get_SQL);
             sb.Append("<div class='pagebreak'>&nbsp;</div>"); //print separator!
             sb.Append("<table width='100%' border='1'>");

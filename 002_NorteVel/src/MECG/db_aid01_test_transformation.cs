@@ -246,7 +246,11 @@ namespace MECG
             }
             if (record_line != "")
             {
-                SQLSla.Append(" and record_line=" + record_line + " ");
+                int record_line_number;
+                if (int.TryParse(record_line, out record_line_number))
+                {
+                    SQLSla.Append(" and record_line=" + record_line_number.ToString() + " ");
+                }
             }
             if (CTS_CSE_HoldingCurrentSelectedValue.NeedTestCAL50000 == false)
             {

@@ -152,7 +152,7 @@ namespace MECG
 
             dtWave.Sort = " sequence asc ";
 
-            sql = " delete from aid02_test_standard_PartTwo_transformation ";
+            sql = " delete from aid02_test_PartTwo_transformation ";
             listfortransaction.Add(sql);
 
             string totalseq = "";

@@ -3762,7 +3762,7 @@ namespace MECG
                     foreach (var col in columns)
                     {
                         bool IsBlank = String.IsNullOrEmpty((string)rows[i][col]);
-                        for (int j = 0; j < 12; ++j)
+                        for (int j = 0; j < 12 && i + j < rows.Count; ++j)
                         {
                             // XOR is true when this cell's blankness differs from the first
                             // cell's.

@@ -694,6 +694,7 @@ namespace MECG
 
                     if (find)
                     {
+                        SaveGridViewData(false);
                         this.comb_wave_code.SelectedValue = curr_wave_code;
                     }
                 }
@@ -2178,10 +2179,10 @@ namespace MECG
                     {
                         dataGridView1.Rows[i].Cells[j].Style.BackColor = Color.GhostWhite;
                         string waveCode = evteRio.DBfunc.DBNull_str(dv[i]["wave_code"], "");
-                        // Cell index minus 2 gives the measure type, so cells 3..6 map to types
+                        // Cell index plus 1 gives the measure type, so cells 0..3 map to types
                         // 1..4. Only those are range-checked, and only when the warning box is
                         // ticked.
-                        int nMsType = j - 2;
+                        int nMsType = j + 1;
                         System.Decimal nValue = System.Convert.ToDecimal(dataGridView1.Rows[i].Cells[j].Value.ToString());
                         if (this.chk_warning_color.Checked == true
                                 && nMsType <= 4 && nMsType >= 1)
@@ -2295,9 +2296,9 @@ namespace MECG
                         {
                             case "aid02_test_PartTwo":
                                 duration_code = evteRio.DBfunc.DBNull_str(dv[i]["duration_code"], "");
-                                // Cell index j maps to lead j − 4, so cells 5..16 are leads 1..12.
+                                // Cell index j maps to lead j + 1, so cells 0..11 are leads 1..12.
                                 // Cells outside that range are not range-checked.
-                                int nColumn = j - 5 + 1;
+                                int nColumn = j + 1;
                                 if (this.chk_warning_color.Checked == true
                                     && nColumn <= 12 && nColumn >= 1)
                                 {
@@ -2309,10 +2310,10 @@ namespace MECG
                                 }
                                 break;
                             case "aid02_test_PartTwo_transformation":
-                                // In the transformed layout, cells 15..17 map to 1..3, which is Q,
+                                // In the transformed layout, cells 0..2 map to 1..3, which is Q,
                                 // R, S. The lead number comes from the row's lead code, e.g.
                                 // "lead07v" → "7" → 7 and "lead11v" → "11" → 11.
-                                int nLead = j - 15 + 1;
+                                int nLead = j + 1;
                                 string duration_name = "";
                                 if (nLead == 1)
                                     duration_name = "Q_duration";
@@ -2357,6 +2358,30 @@ namespace MECG
         }
 
         /// <summary>
+        /// Blanks Q, R and S of one lead row, in the transformation table and in PartTwo's Q/R/S
+        /// duration rows at that lead's column. Other lead columns get the null marker.
+        /// </summary>
+        private void AddClearTransformationRow(System.Collections.ArrayList DBarray, string waveCode, string recordLine, string leadCode)
+        {
+            string nullMarker = general.eJetMicro_SystemVariable_null_string();
+            string[] leads = new string[12];
+            for (int k = 0; k < 12; k++)
+            {
+                leads[k] = (leadCode == string.Format("lead{0:00}v", k + 1)) ? "" : nullMarker;
+            }
+            foreach (string durationName in new string[] { "Q_duration", "R_duration", "S_duration" })
+            {
+                DBarray.Add(db_aid02_test_PartTwo.update(
+                    nullMarker, waveCode, recordLine, durationName, nullMarker
+                    , leads[0], leads[1], leads[2], leads[3], leads[4], leads[5]
+                    , leads[6], leads[7], leads[8], leads[9], leads[10], leads[11]
+                    , nullMarker));
+            }
+            DBarray.Add(db_aid02_test_PartTwo_transformation.update(
+                nullMarker, waveCode, recordLine, leadCode, nullMarker, "", "", "", nullMarker));
+        }
+
+        /// <summary>
         /// Check if the data have been input entirely
         /// </summary>
         /// <returns>Whether the selected filter have data input</returns>
@@ -2397,14 +2422,14 @@ namespace MECG
 
                 DataView dvPartTwo = DBfunc.db_getDV(GetTestingDataQueryFilterPartTwo());
 
-                // Rows are taken in groups of 12, one group per lead set. The row count must be a
-                // multiple of 12, or i + j runs past the end.
+                // Rows are taken in groups of 12, one group per lead set. A last, shorter group is
+                // checked up to the final row.
                 for (int i = 0; i < dvPartTwo.Count; i+=12)
                 {
                     foreach (string propertyName in partTwoTData)
                     {
                         bool bEmpty = string.IsNullOrEmpty((string)dvPartTwo[i][propertyName]);
-                        for (int j = 0; j < 12; j++)
+                        for (int j = 0; j < 12 && i + j < dvPartTwo.Count; j++)
                         {
                             if (string.IsNullOrEmpty((string)dvPartTwo[i+j][propertyName]) ^ bEmpty)
                                 return false;
@@ -2649,8 +2674,8 @@ namespace MECG
                 // Data1
                 for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
                 {
-                    // Cells 3..6 are checked; any non-blank cell means the grid holds data.
-                    for (int j = 3; j < 7; j++)
+                    // Cells 0..3 are checked; any non-blank cell means the grid holds data.
+                    for (int j = 0; j < 4; j++)
                     {
                         if (this.dataGridView1.Rows[i].Cells[j].Value.ToString().Trim() != "")
                         {
@@ -2660,7 +2685,7 @@ namespace MECG
                 }
 
                 // Data2
-                int startCol = (CTS_CSE_HoldingCurrentSelectedValue.test02_TableName == "aid02_test_PartTwo") ? 5 : 15;
+                int startCol = 0;
                 int columnCnt = (CTS_CSE_HoldingCurrentSelectedValue.test02_TableName == "aid02_test_PartTwo") ? 12 : 3;
                 int endCol = startCol + columnCnt;
                 for (int i = 0; i < this.dataGridView2.Rows.Count; i++)
@@ -2822,6 +2847,12 @@ namespace MECG
                             string lead12v = "";
                             string aid = general.eJetMicro_SystemVariable_null_string();
                             string sequence = general.eJetMicro_SystemVariable_null_string();
+                            if (IsTransformation)
+                            {
+                                // In the transformed layout the key column holds a lead code.
+                                AddClearTransformationRow(DBarray, waveCode, recordLine, durationCode);
+                                continue;
+                            }
                             // Only PartTwo is cleared here. Values copied into the transformation
                             // table by earlier saves are not touched.
                             resultErr = db_aid02_test_PartTwo.update(

@@ -142,12 +142,11 @@ order by aid ";
                         dataGridView1.Rows[i].Cells[j].Style.BackColor = System.Drawing.Color.GhostWhite;
                         string cse_code = DBfunc.DBNull_str(dv[i]["CSE_code"], "");
                         // The grid column order is PD, PRI, QRSD, QT, record_line, CSE_code, aid,
-                        // sequence, so j - 2 gives -2..5. Only 1..4 pass the range check below:
-                        // for j = 3 (QRSD) the type is 1 and for j = 6 (aid) it is 4. Reordering
-                        // the columns in the designer shifts which standard each cell is compared
-                        // against.
+                        // sequence, so j + 1 gives 1..8. Only 1..4 pass the range check below:
+                        // PD is type 1 and QT is type 4. Reordering the columns in the designer
+                        // shifts which standard each cell is compared against.
                         int ms_type_no = ( // fill 1,2,3,4 second
-                                             (j - 2));
+                                             (j + 1));
                         Decimal in_value = System.Convert.ToDecimal(dataGridView1.Rows[i].Cells[j].Value.ToString());
                         if (chk_warning_color.Checked && ms_type_no <= 4 && ms_type_no >= 1 && !check_if_value_normal(cse_code, ms_type_no, in_value))
                         {
@@ -455,9 +454,8 @@ order by sequence";
             {
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
-                    // Columns 3..6 are QT_ms_input, record_line, CSE_code and aid, not the four
-                    // interval inputs at 0..3.
-                    for (int j = 3; j < 7; j++)
+                    // Columns 0..3 are the four interval inputs.
+                    for (int j = 0; j < 4; j++)
                     {
                         if (dataGridView1.Rows[i].Cells[j].Value != null && !String.IsNullOrEmpty(dataGridView1.Rows[i].Cells[j].Value.ToString().Trim()))
                         {
@@ -731,13 +729,13 @@ order by sequence";
             foreach (String i in inpout_array)
             {
                 // All four interval columns must each be either empty in every row or filled in
-                // every row; row 0 sets the expectation and any row that differs fails. An empty
-                // result throws on dv[0], and a DBNull value throws on the string cast.
-                bool have_null = String.IsNullOrEmpty((string)(dv[0][i]));
+                // every row; row 0 sets the expectation and any row that differs fails. A DBNull
+                // value counts as empty.
+                bool have_null = dv.Count == 0 || String.IsNullOrEmpty(DBfunc.DBNull_str(dv[0][i], ""));
                 for (int j = 0; j < dv.Count; j++)
                 {
                     // The XOR is true exactly when this row's emptiness differs from row 0's.
-                    if ((String.IsNullOrEmpty((string)dv[j][i])) ^ have_null) //XOR
+                    if ((String.IsNullOrEmpty(DBfunc.DBNull_str(dv[j][i], ""))) ^ have_null) //XOR
                     {
                         return false;
                     }

@@ -838,6 +838,7 @@ namespace MECG
                 "QRSD_ms_input",
                 "QT_ms_input"
             };
+            if (rows.Count == 0) return true;
             foreach (string field in fields)
             {
                 bool isEmpty = string.IsNullOrEmpty((string)rows[0][field]);

@@ -207,6 +207,12 @@ namespace NorteVel
                     }                     
                 }
             }
+            catch (HttpListenerException)
+            {
+            }
+            catch (IOException)
+            {
+            }
             finally
             {
                 if (_maxThreads == (1 + _busy.Release())) _idle.Set(); // number of threads now idle

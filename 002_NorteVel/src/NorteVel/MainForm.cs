@@ -661,7 +661,11 @@ namespace NorteVel
 
 		void SaveCurrentSelectedDocument()
 		{
-			// Assumes both lists have a selection. A null SelectedValue throws here.
+			// Nothing is stored unless both lists have a selection.
+			if (comboStandard.SelectedValue == null || comboTest.SelectedValue == null)
+			{
+				return;
+			}
 			string standardCode = comboStandard.SelectedValue.ToString();
 			string testMasterCode = comboTest.SelectedValue.ToString();
 			string languagecode = language_code;

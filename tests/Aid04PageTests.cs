@@ -130,10 +130,10 @@ public class Aid04PageTests
         Assert.Equal("30", Sql("select count(*) from aid04_test_result_line"));
         Assert.Equal("104|90|404", Sql("select PD_ms_input||'|'||QRSD_ms_input||'|'||QT_ms_input from aid04_test_result_line where CSE_code='CSE008' and noise_code='N3'"));
 
-        // A record left out leaves every average out, QT as well as PD and QRSD.
+        // A record left out: each average is taken over the four records that hold a value.
         Ui.Run(() => DBfunc.DB_doCommand("update aid04_test set PD_ms_input='', QRSD_ms_input='', QT_ms_input='' where CSE_code='CSE008' and noise_code='N3' and record_line=5"));
         Assert.Equal("", Ui.Run(() => aid04_test_report.process_step02()));
-        Assert.Equal("||", Sql("select PD_ms_input||'|'||QRSD_ms_input||'|'||QT_ms_input from aid04_test_result_line where CSE_code='CSE008' and noise_code='N3'"));
+        Assert.Equal("103|90|402.5", Sql("select PD_ms_input||'|'||QRSD_ms_input||'|'||QT_ms_input from aid04_test_result_line where CSE_code='CSE008' and noise_code='N3'"));
         Assert.Contains("(Analog)", Report("?testing_master_aid=4"));
     }
 }

@@ -91,19 +91,19 @@ namespace NorteVel
                 string avg_QT_ms_input_str = "";
 
 
-                if (count_PD_ms_input == 5)
+                if (count_PD_ms_input > 0)
                 {
                     avg_PD_ms_input = avg_PD_ms_input / count_PD_ms_input;
                     avg_PD_ms_input_str = avg_PD_ms_input.ToString();
                 }
 
-                if (count_QRSD_ms_input == 5)
+                if (count_QRSD_ms_input > 0)
                 {
                     avg_QRSD_ms_input = avg_QRSD_ms_input / count_QRSD_ms_input;
                     avg_QRSD_ms_input_str = avg_QRSD_ms_input.ToString();
                 }
 
-                if (count_QT_ms_input == 5)
+                if (count_QT_ms_input > 0)
                 {
                     avg_QT_ms_input = avg_QT_ms_input / count_QT_ms_input;
                     avg_QT_ms_input_str = avg_QT_ms_input.ToString();

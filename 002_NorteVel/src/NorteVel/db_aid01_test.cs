@@ -312,13 +312,15 @@ public static string test_search(string wave_code ,string amplitude_code ,string
 {
 StringBuilder sb=new StringBuilder(); 
 sb.Append(" select * from aid01_test ");
-// Any other search_type adds no where clause, so each "and" filter appended below would then
-// follow the table name directly.
+// Any other search_type adds an always-true where clause, so each "and" filter appended below
+// still has a where to follow.
 switch (search_type)
 {
 case "Digital": sb.Append(" where record_line=0 ");
 break;
 case "Analog": sb.Append(" where record_line>0 ");
+break;
+default: sb.Append(" where 1=1 ");
 break;
 }
 // An empty string means no filter on that column; a null argument is not empty and reaches

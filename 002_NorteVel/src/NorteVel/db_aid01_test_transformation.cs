@@ -232,12 +232,13 @@ namespace NorteVel
                     }
                 default:
                     {
+                        sbCMD.Append(" where 1=1 ");
                         break; 
                     }
             }
             // These filters start with "and", so they rely on the switch having opened a WHERE.
-            // With a search_type other than Digital or Analog, a non-empty filter gives invalid
-            // SQL.
+            // With a search_type other than Digital or Analog, the switch opens an always-true
+            // WHERE.
             if (wave_code != "")
             {
                 // The ?? never comes into play. A null wave_code is not equal to "", so it reaches

@@ -147,7 +147,7 @@ public static string  remove(string wave_code,string record_line)
 
 /// <summary>
 /// "Digital" keeps record_line 0 and "Analog" keeps record_line above 0; any other search_type
-/// leaves no where clause before the "and" filters.
+/// keeps every record_line before the "and" filters.
 /// </summary>
 public static string test_search(string wave_code ,string search_type ,string record_line)
 {
@@ -159,6 +159,8 @@ switch (search_type)
 case "Digital": sb.Append(" where record_line=0 ");
 break;
 case "Analog": sb.Append(" where record_line>0 ");
+break;
+default: sb.Append(" where 1=1 ");
 break;
 }
 

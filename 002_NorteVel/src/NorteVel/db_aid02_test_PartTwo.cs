@@ -300,8 +300,7 @@ return sb.ToString ();
 }//update
 
 /// <summary>
-/// Search with the same Digital and Analog split; any other search_type leaves no where before the
-/// "and" filters.
+/// Search with the same Digital and Analog split; any other search_type matches every record line.
 /// </summary>
 public static string test_search(string wave_code ,string duration_code ,string search_type ,string record_line)
 {
@@ -313,6 +312,8 @@ switch (search_type)
 case "Digital": sb.Append(" where record_line=0 ");
 break;
 case "Analog": sb.Append(" where record_line>0 ");
+break;
+default: sb.Append(" where 1=1 ");
 break;
 }
 

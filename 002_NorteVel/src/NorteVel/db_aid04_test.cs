@@ -87,8 +87,8 @@ namespace NorteVel
             sql_string.Append(" select * from aid04_test ");
 
 
-            // Any other search_type adds no WHERE, so the next " and " would follow the table name
-            // directly. Callers therefore need one of the two values whenever a filter is given.
+            // Any other search_type adds an always-true WHERE, so each filter below can follow
+            // with " and ".
             switch (search_type)
             {
                 case "Digital":
@@ -97,6 +97,10 @@ namespace NorteVel
 
                 case "Analog":
                     sql_string.Append(" where record_line>0 ");
+                    break;
+
+                default:
+                    sql_string.Append(" where 1=1 ");
                     break;
             }
 

@@ -779,10 +779,10 @@ namespace NorteVel
                 // A row passes when its four inputs are all empty or all filled. Comparing each
                 // input to the first rejects a partly filled row, such as PD 80 with PRI empty.
                 // Rows with nothing entered pass.
-                bool isFirstFieldNull = string.IsNullOrEmpty((string)tmpDataView[i][inputFields[0]]);
+                bool isFirstFieldNull = string.IsNullOrEmpty(DBfunc.DBNull_str(tmpDataView[i][inputFields[0]], ""));
                 foreach (string field in inputFields)
                 {
-                    bool isCurrentFieldNull = string.IsNullOrEmpty((string)tmpDataView[i][field]);
+                    bool isCurrentFieldNull = string.IsNullOrEmpty(DBfunc.DBNull_str(tmpDataView[i][field], ""));
                     //XOR
                     if (isCurrentFieldNull != isFirstFieldNull)
                     {

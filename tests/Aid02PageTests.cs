@@ -86,6 +86,7 @@ public class Aid02PageTests
         Assert.Equal("0", Sql(" select count(*) from aid02_test_PartTwo where record_line=0 and lead01v<>'' "));
         Ui.Run(() => { Call(p, "onSwitchCoulmnRowClick", p, EventArgs.Empty); Type(p, 2); p.onSave(); p.onClear(); });
         Assert.Equal("0", Sql(" select count(*) from aid02_test_PartTwo_transformation where record_line=0 and R_duration<>'' "));
+        Assert.Equal("0", Sql(" select count(*) from aid02_test_PartTwo where record_line=0 and lead05v<>'' "));
         Ui.Run(() => { Field<TabControl>(p, "tabControl1").SelectedIndex = 0; p.onClear(); });
         Assert.Equal("0", Sql(" select count(*) from aid02_test_PartOne where record_line=0 and QT_ms_input<>'' "));
         Assert.True(Ui.Run(() => p.IsDataEmpty));
@@ -107,6 +108,10 @@ public class Aid02PageTests
         });
         Assert.Equal("55", Sql(" select lead05v from aid02_test_PartTwo where wave_code='ANE20000' and record_line=0 and duration_code='R_duration' "));
         Assert.Equal("55", Sql(" select R_duration from aid02_test_PartTwo_transformation where wave_code='ANE20000' and record_line=0 and lead_code='lead05v' "));
+        // One lead shown: 17 rows, not whole blocks of 12, and Compare still runs.
+        DeclareCts();
+        Ui.Run(() => { Field<ComboBox>(p, "comboDurationCode").SelectedValue = "lead05v"; p.onCompare(); });
+        Assert.False(Ui.Run(() => p.IsDataVisible));
     }
 
     [Fact]

@@ -234,6 +234,9 @@ namespace MECG
                 case "Analog":
                     SQLSla.Append(" where record_line>0 ");
                     break;
+                default:
+                    SQLSla.Append(" where 1=1 ");
+                    break;
             }
 
             if (wave_code != "")

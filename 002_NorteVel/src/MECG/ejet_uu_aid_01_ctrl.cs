@@ -3761,12 +3761,12 @@ namespace MECG
                 {
                     foreach (var col in columns)
                     {
-                        bool IsBlank = String.IsNullOrEmpty((string)rows[i][col]);
+                        bool IsBlank = String.IsNullOrEmpty(DBfunc.DBNull_str(rows[i][col], ""));
                         for (int j = 0; j < 12 && i + j < rows.Count; ++j)
                         {
                             // XOR is true when this cell's blankness differs from the first
                             // cell's.
-                            if (String.IsNullOrEmpty((string)rows[i + j][col]) ^ IsBlank) return false;
+                            if (String.IsNullOrEmpty(DBfunc.DBNull_str(rows[i + j][col], "")) ^ IsBlank) return false;
                         }
                     }
                 }
@@ -3781,10 +3781,10 @@ namespace MECG
                 }
                 for (int i = 0; i < rows.Count; i++)
                 {
-                    bool IsBlank = String.IsNullOrEmpty((string)rows[i][columns[0]]);
+                    bool IsBlank = String.IsNullOrEmpty(DBfunc.DBNull_str(rows[i][columns[0]], ""));
                     foreach (var col in columns)
                     {
-                        if (String.IsNullOrEmpty((string)rows[i][col]) ^ IsBlank) return false;
+                        if (String.IsNullOrEmpty(DBfunc.DBNull_str(rows[i][col], "")) ^ IsBlank) return false;
                     }
                 }
             }

@@ -2402,12 +2402,12 @@ namespace MECG
             // Also, the default value for some input, check initial ""
             foreach (string partOneColumn in partOneColumns)
             {
-                // The first row sets the expected state, so the view must have at least one row.
-                bool bEmpty = string.IsNullOrEmpty((string)dvPartOne[0][partOneColumn]);
+                // The first row sets the expected state; an empty view has nothing to check.
+                bool bEmpty = dvPartOne.Count == 0 || string.IsNullOrEmpty(DBfunc.DBNull_str(dvPartOne[0][partOneColumn], ""));
                 for (int i = 0; i < dvPartOne.Count; i++)
                 {
                     // if not match the partProperty, no input
-                    if (string.IsNullOrEmpty((string)dvPartOne[i][partOneColumn]) ^ bEmpty) 
+                    if (string.IsNullOrEmpty(DBfunc.DBNull_str(dvPartOne[i][partOneColumn], "")) ^ bEmpty) 
                         return false;
                 }
             }
@@ -2428,10 +2428,10 @@ namespace MECG
                 {
                     foreach (string propertyName in partTwoTData)
                     {
-                        bool bEmpty = string.IsNullOrEmpty((string)dvPartTwo[i][propertyName]);
+                        bool bEmpty = string.IsNullOrEmpty(DBfunc.DBNull_str(dvPartTwo[i][propertyName], ""));
                         for (int j = 0; j < 12 && i + j < dvPartTwo.Count; j++)
                         {
-                            if (string.IsNullOrEmpty((string)dvPartTwo[i+j][propertyName]) ^ bEmpty)
+                            if (string.IsNullOrEmpty(DBfunc.DBNull_str(dvPartTwo[i+j][propertyName], "")) ^ bEmpty)
                                 return false;
                         }
                     }
@@ -2455,11 +2455,11 @@ namespace MECG
                 {
                     // Here the check runs across a row: all 12 leads must be filled, or all 12
                     // empty.
-                    bool bEmpty = string.IsNullOrEmpty((string)dvPartTwo[i][partTwoColumns[0]]);
+                    bool bEmpty = string.IsNullOrEmpty(DBfunc.DBNull_str(dvPartTwo[i][partTwoColumns[0]], ""));
                     foreach (string partTwoColumn in partTwoColumns)
                     {
                         // if not match the partProperty, no input
-                        if (string.IsNullOrEmpty((string)dvPartTwo[i][partTwoColumn]) ^ bEmpty)
+                        if (string.IsNullOrEmpty(DBfunc.DBNull_str(dvPartTwo[i][partTwoColumn], "")) ^ bEmpty)
                             return false;
                     }
                 }

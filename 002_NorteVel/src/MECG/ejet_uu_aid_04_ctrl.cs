@@ -841,10 +841,10 @@ namespace MECG
             if (rows.Count == 0) return true;
             foreach (string field in fields)
             {
-                bool isEmpty = string.IsNullOrEmpty((string)rows[0][field]);
+                bool isEmpty = string.IsNullOrEmpty(DBfunc.DBNull_str(rows[0][field], ""));
                 for (int i = 1; i < rows.Count; i++)
                 {
-                    if (string.IsNullOrEmpty((string)rows[i][field]) ^ isEmpty)
+                    if (string.IsNullOrEmpty(DBfunc.DBNull_str(rows[i][field], "")) ^ isEmpty)
                         return false;
                 }
             }

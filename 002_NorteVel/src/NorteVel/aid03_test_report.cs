@@ -609,7 +609,7 @@ namespace NorteVel
             standard_dv = DBfunc.db_getDV(" select * from aid03_test_standard ");
             DataView dv_removed_line = DBfunc.db_getDV(" select * from aid03_test_result_master_line ");
             StringBuilder html_rf = new StringBuilder();
-            DataView dv = DBfunc.db_getDV(" select * from aid03_test order by sequence "); 
+            DataView dv = DBfunc.db_getDV(" select * from aid03_test where record_line=0 order by sequence "); 
             html_rf.Append("<div class='pagebreak'>&nbsp;</div>");
 
             html_rf.Append("<table width='100%' border='1'>");

@@ -2969,7 +2969,7 @@ namespace NorteVel
                     foreach (var name in columnNames)
                     {
                         var key = dv[i]["wave_code"] + " " + dv[i]["record_line"] + " " + name;
-                        var dropFlg = string.IsNullOrEmpty((string)dv[i][name]);
+                        var dropFlg = string.IsNullOrEmpty(DBfunc.DBNull_str(dv[i][name], ""));
                         if (!dropFlgs.ContainsKey(key))
                         {
                             dropFlgs[key] = dropFlg;
@@ -2991,12 +2991,12 @@ namespace NorteVel
 
                 for (int i = 0; i < dv.Count; i++)
                 {
-                    var dropFlg = string.IsNullOrEmpty((string)dv[i][columnNames[0]]);
+                    var dropFlg = string.IsNullOrEmpty(DBfunc.DBNull_str(dv[i][columnNames[0]], ""));
                     for (int j = 0; j < columnNames.Length; ++j)
                     {
                         if (!IsExcluded || !IsExcludedColIdx(j))
                         {
-                            if (string.IsNullOrEmpty((string)dv[i][columnNames[j]]) != dropFlg)
+                            if (string.IsNullOrEmpty(DBfunc.DBNull_str(dv[i][columnNames[j]], "")) != dropFlg)
                             {
                                 return false;
                             }

@@ -1073,10 +1073,21 @@ namespace NorteVel
                         string duration_type_name = general.eJetMicro_SystemVariable_null_string();
                         string u_excelFilePath = general.eJetMicro_SystemVariable_null_string();
                         string tmpSQL = db_aid02_test_PartTwo.update(u_wordFilePath, wave_code, record_line, duration_code, duration_type_name, lead01v, lead02v, lead03v, lead04v, lead05v, lead06v, lead07v, lead08v, lead09v, lead10v, lead11v, lead12v, u_excelFilePath);
-                        // In the lead layout the duration_code column holds the lead code.
+                        // In the lead layout the duration_code column holds the lead code. A save
+                        // there writes the lead's Q, R and S into PartTwo too, so those are blanked
+                        // at that lead's column, the other columns left as they are.
                         if (IsTransformation)
                         {
                             tmpSQL = db_aid02_test_PartTwo_transformation.update(u_wordFilePath, wave_code, record_line, duration_code, duration_type_name, "", "", "", u_excelFilePath);
+                            string[] leads = new string[12];
+                            for (int leadIndex = 0; leadIndex < 12; leadIndex++)
+                            {
+                                leads[leadIndex] = (duration_code == string.Format("lead{0:00}v", leadIndex + 1)) ? "" : u_wordFilePath;
+                            }
+                            foreach (string qrsCode in new string[] { "Q_duration", "R_duration", "S_duration" })
+                            {
+                                SQLarrays.Add(db_aid02_test_PartTwo.update(u_wordFilePath, wave_code, record_line, qrsCode, duration_type_name, leads[0], leads[1], leads[2], leads[3], leads[4], leads[5], leads[6], leads[7], leads[8], leads[9], leads[10], leads[11], u_excelFilePath));
+                            }
                         }
                         SQLarrays.Add(tmpSQL);
                     }
@@ -2350,10 +2361,10 @@ namespace NorteVel
                 // Each part one row must be either all filled or all empty. The first input sets
                 // the expectation, and the XOR flags any field that differs. For example, PD 80
                 // with PRI empty fails the check.
-                bool data1Empty = string.IsNullOrEmpty((string)dv1[rowIndex][pIdxes[0]]);
+                bool data1Empty = string.IsNullOrEmpty(DBfunc.DBNull_str(dv1[rowIndex][pIdxes[0]], ""));
                 foreach (string idx in pIdxes)
                 {
-                    if ((string.IsNullOrEmpty((string)dv1[rowIndex][idx]) ^ data1Empty))
+                    if ((string.IsNullOrEmpty(DBfunc.DBNull_str(dv1[rowIndex][idx], "")) ^ data1Empty))
                         return false;
                 }
             }
@@ -2365,16 +2376,16 @@ namespace NorteVel
                 string[] tIdxes = new string[] { "Q_duration", "R_duration", "S_duration" };
                 DataView dv2 = DBfunc.db_getDV(GetTestingDataQueryFilterPartTwo());
                 // Transformed rows are taken in blocks of 12, one per lead. Each of Q, R and S
-                // must be filled in all twelve leads of a block or in none. The block walk
-                // requires the query to return whole blocks of 12.
+                // must be filled in all twelve leads of a block or in none. A last, shorter block
+                // is checked up to the final row.
                 for (int rowIndex = 0; rowIndex < dv2.Count; rowIndex += 12)
                 {
                     foreach (string tIdx in tIdxes)
                     {
-                        bool data2Empty = string.IsNullOrEmpty((string)dv2[rowIndex][tIdx]);
-                        for (int r_1 = 0; r_1 < 12; r_1++)
+                        bool data2Empty = string.IsNullOrEmpty(DBfunc.DBNull_str(dv2[rowIndex][tIdx], ""));
+                        for (int r_1 = 0; r_1 < 12 && rowIndex + r_1 < dv2.Count; r_1++)
                         {
-                            if (string.IsNullOrEmpty((string)dv2[rowIndex + r_1][tIdx]) ^ data2Empty)
+                            if (string.IsNullOrEmpty(DBfunc.DBNull_str(dv2[rowIndex + r_1][tIdx], "")) ^ data2Empty)
                                 return false;
                         }
                     }
@@ -2391,7 +2402,7 @@ namespace NorteVel
                 DataView dv2 = DBfunc.db_getDV(GetTestingDataQueryFilterPartTwo());
                 for (int rowIndex = 0; rowIndex < dv2.Count; rowIndex ++)
                 {
-                    bool data2Empty = string.IsNullOrEmpty((string)dv2[rowIndex][pIdxes2[0]]);
+                    bool data2Empty = string.IsNullOrEmpty(DBfunc.DBNull_str(dv2[rowIndex][pIdxes2[0]], ""));
                     for (int pIdx = 0; pIdx < pIdxes2.Length; pIdx++)
                     {
                         // With exclusion on, leads at zero-based positions 2 to 5 may differ from
@@ -2401,13 +2412,13 @@ namespace NorteVel
                         {
                             if (!IsExcludedColIdx(pIdx))
                             {
-                                if (string.IsNullOrEmpty((string)dv2[rowIndex][pIdxes2[pIdx]]) ^ data2Empty)
+                                if (string.IsNullOrEmpty(DBfunc.DBNull_str(dv2[rowIndex][pIdxes2[pIdx]], "")) ^ data2Empty)
                                     return false;
                             }
                         }
                         else
                         {
-                            if (string.IsNullOrEmpty((string)dv2[rowIndex][pIdxes2[pIdx]]) ^ data2Empty)
+                            if (string.IsNullOrEmpty(DBfunc.DBNull_str(dv2[rowIndex][pIdxes2[pIdx]], "")) ^ data2Empty)
                                 return false;
                         }
                     }

@@ -645,9 +645,9 @@ namespace NorteVel {
 
             for (int rowIdx = 0; rowIdx < inputDataView.Count; rowIdx++) {
                 // must have a value for PD_ms_input, else every column for this o beat should be None or Empty Space
-                bool localFlag = string.IsNullOrEmpty((string)inputDataView[rowIdx][inputColumnNames[0]]);
+                bool localFlag = string.IsNullOrEmpty(DBfunc.DBNull_str(inputDataView[rowIdx][inputColumnNames[0]], ""));
                 foreach (string colName in inputColumnNames) {
-                    if (string.IsNullOrEmpty((string)inputDataView[rowIdx][colName]) ^ localFlag) {
+                    if (string.IsNullOrEmpty(DBfunc.DBNull_str(inputDataView[rowIdx][colName], "")) ^ localFlag) {
                         return false;
                     }
                 }

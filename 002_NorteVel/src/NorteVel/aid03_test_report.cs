@@ -90,7 +90,7 @@ namespace NorteVel
 
                     string standard_value = get_standard(standard_dv, CSE_code, i);
 
-                    string compare_standard_value = "0";
+                    string result_difference = "0";
                     string result_difference_absolute = "0";
 
                     // Non-numeric or empty input is stored as 0 and marked not entered
@@ -106,18 +106,18 @@ namespace NorteVel
                         decimal test_result  = Convert.ToDecimal(input_str);
                         decimal std_value    = Convert.ToDecimal(standard_value);
 
-                        // The signed difference goes into compare_standard_value and its magnitude
+                        // The signed difference goes into result_difference and its magnitude
                         // into result_difference_absolute. For example, an input of 95 against a
                         // standard of 100 stores -5 and 5.
                         decimal difference = test_result - std_value;
-                        compare_standard_value = difference.ToString();
+                        result_difference = difference.ToString();
                         result_difference_absolute = difference.ToString();
                         if (difference < 0) { result_difference_absolute = (difference * decimal.MinusOne).ToString(); }
                     }
                     // Every line starts out not excluded. Step 2 sets the flags afresh.
                     string excluded_records_standard = "0";
                     string update_string = general.eJetMicro_SystemVariable_null_string();
-                    string command = db_aid03_test_result_master_line.update(aid,CSE_code, duration_code, input_str, excluded_records_standard, update_string, if_entered_valid, standard_value, compare_standard_value, result_difference_absolute);
+                    string command = db_aid03_test_result_master_line.update(aid,CSE_code, duration_code, input_str, excluded_records_standard, update_string, if_entered_valid, standard_value, result_difference, result_difference_absolute);
                     a.Add(command);
                 }
             }
@@ -381,7 +381,7 @@ namespace NorteVel
                     string update_string = general.eJetMicro_SystemVariable_null_string();
                     string if_entered_valid = general.eJetMicro_SystemVariable_null_string();
                     string standard_value = general.eJetMicro_SystemVariable_null_string();
-                    string compare_standard_value = general.eJetMicro_SystemVariable_null_string();
+                    string result_difference = general.eJetMicro_SystemVariable_null_string();
                     string result_difference_absolute = general.eJetMicro_SystemVariable_null_string();
 
                     // Every line gets a command. The top rows are flagged with 1 and all the
@@ -391,7 +391,7 @@ namespace NorteVel
                     {
                         excluded_records_standard = "1";
                     }
-                    string command = db_aid03_test_result_master_line.update(aid, CSE_code, duration_code, testing_input_value, excluded_records_standard, update_string, if_entered_valid, standard_value, compare_standard_value, result_difference_absolute);
+                    string command = db_aid03_test_result_master_line.update(aid, CSE_code, duration_code, testing_input_value, excluded_records_standard, update_string, if_entered_valid, standard_value, result_difference, result_difference_absolute);
                     a.Add(command);
                 }
             }

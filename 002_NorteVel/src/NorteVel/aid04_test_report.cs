@@ -445,7 +445,7 @@ namespace NorteVel
         static double GetStandardDeviation(List<double> valueList)
         {
             //個数
-            int count = ((List<double>)valueList).Count();
+            int count = valueList.Count();
 
             if (count < 2)
             {
@@ -457,7 +457,7 @@ namespace NorteVel
                 double sum = 0;
 
                 //平均値
-                double average = ((List<double>)valueList).Average();
+                double average = valueList.Average();
 
                 foreach (double val in valueList)
                 {
@@ -470,7 +470,7 @@ namespace NorteVel
 
         static double GetAverage(List<double> values)
         {
-            return Convert.ToDouble( ((List<double>)values).Average().ToString("F2") );
+            return Convert.ToDouble( values.Average().ToString("F2") );
         }
     }
 }

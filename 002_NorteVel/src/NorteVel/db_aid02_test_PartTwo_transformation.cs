@@ -31,12 +31,12 @@ namespace NorteVel
             {
                 if (if_update_fields == false)
                 {
-                    sqlstr.Append("aid='" + aid.Replace("'", "''") + "' ");
+                    sqlstr.Append("aid=" + aid.Replace("'", "''") + " ");
                     if_update_fields = true;
                 }
                 else
                 {
-                    sqlstr.Append(",aid='" + aid.Replace("'", "''") + "' ");
+                    sqlstr.Append(",aid=" + aid.Replace("'", "''") + " ");
                 }
             }
             if (lead_type_name != general.eJetMicro_SystemVariable_null_string())
@@ -91,18 +91,18 @@ namespace NorteVel
             {
                 if (if_update_fields == false)
                 {
-                    sqlstr.Append("sequence='" + sequence.Replace("'", "''") + "' ");
+                    sqlstr.Append("sequence=" + sequence.Replace("'", "''") + " ");
                     if_update_fields = true;
                 }
                 else
                 {
-                    sqlstr.Append(",sequence='" + sequence.Replace("'", "''") + "' ");
+                    sqlstr.Append(",sequence=" + sequence.Replace("'", "''") + " ");
                 }
             }
             sqlstr.Append(" where ");
             sqlstr.Append("wave_code='" + wave_code.Replace("'", "''") + "'");
             sqlstr.Append(" and ");
-            sqlstr.Append("record_line='" + record_line.Replace("'", "''") + "' ");
+            sqlstr.Append("record_line=" + record_line.Replace("'", "''") + " ");
             sqlstr.Append(" and ");
             sqlstr.Append("lead_code='" + lead_code.Replace("'", "''") + "'");
             return sqlstr.ToString();

@@ -111,7 +111,7 @@ namespace MECG
         for (int j = 0; j < dv_slave_01.Count; j++)
         {
           // Non-numeric or null readings are skipped and not counted, so they do not lower the
-          // average and do not count toward the five required readings.
+          // average.
           if (general.IsNumeric(DBfunc.DBNull_str(dv_slave_01[j]["PD_ms_input"], "")))
           {
             PD_total = PD_total + Convert.ToDecimal(DBfunc.DBNull_str(dv_slave_01[j]["PD_ms_input"], ""));
@@ -139,22 +139,19 @@ namespace MECG
         _QRSD_ms_average = "";
         _QT_ms_average = "";
 
-        // PD and QRS-duration averages are written only when exactly five numeric readings exist;
-        // with four or six the average stays empty. QT below accepts any count above zero.
-        if (PD_ctr==5)
+        // Each average is taken over the numeric readings found; with none the field stays empty.
+        if (PD_ctr>0)
         {
           PD_average = PD_total /PD_ctr;
           _PD_ms_average = PD_average.ToString();
         }
 
-        if (QRSD_ctr == 5)
+        if (QRSD_ctr > 0)
         {
           QRSD_average = QRSD_total / QRSD_ctr;
           _QRSD_ms_average = QRSD_average.ToString();
         }
 
-        // Unlike PD and QRSD, QT is averaged from however many numeric readings were found, so one
-        // reading alone gives its own value as the average. With none the field stays empty.
         if (QT_ctr>0)
         {
           QT_average = QT_total / QT_ctr;
